@@ -1,0 +1,4 @@
+namespace TellaLin
+{
+    public enum ProfileType { WORK, SAVE };
+}

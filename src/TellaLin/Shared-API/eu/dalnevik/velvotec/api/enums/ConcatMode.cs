@@ -1,0 +1,4 @@
+namespace com.velvotec.api.enums
+{
+    public enum ConcatMode { FIX_TOKENNBR_WITHOUT_BLANKS, FIX_TOKENNBR_WITH_ONE_BLANK, FIX_TOKENNBR_WITH_THEIRBLANKS, ALL_ADJACENT_TOKENS };
+}

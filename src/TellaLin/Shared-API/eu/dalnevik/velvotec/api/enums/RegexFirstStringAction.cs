@@ -1,0 +1,4 @@
+namespace com.velvotec.api.enums
+{
+    public enum RegexFirstStringAction { NONE, EQUAL, STARTWITH, ENDSWITH };
+}

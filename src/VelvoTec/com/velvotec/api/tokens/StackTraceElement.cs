@@ -1,0 +1,8 @@
+namespace com.velvotec.api.tokens
+{
+	public class StackTraceElement
+	{
+	}
+
+
+}
