@@ -1,0 +1,19 @@
+// Stand-in for Notepad++'s plug-in infrastructure: the Notepad++ messages the plug-in sends
+// (values as in Notepad++'s Notepad_plus_msgs.h) and the language type it asks for.
+namespace Kbg.NppPluginNET.PluginInfrastructure
+{
+    public enum NppMsg : uint
+    {
+        NPPMSG = 0x400 + 1000,
+        NPPM_SETCURRENTLANGTYPE = NPPMSG + 6,
+        NPPM_GETPLUGINSCONFIGDIR = NPPMSG + 46,
+        NPPM_GETCURRENTBUFFERID = NPPMSG + 60,
+        NPPM_GETBUFFERENCODING = NPPMSG + 64
+    }
+
+    public enum LangType
+    {
+        L_TEXT = 0,
+        L_SQL = 17
+    }
+}
