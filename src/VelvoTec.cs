@@ -7,19 +7,12 @@ using com.velvotec.api.enums;
 using com.velvotec.api.options;
 using com.velvotec.api.tokens;
 using com.velvotec.api;
-using com.velvotec.api.dialect;
-using com.velvotec.api.exceptions;
-using com.velvotec.api.rules;
-using com.velvotec.utilities.file;
 using com.velvotec.api.beautifier;
 using com.velvotec.api.parser.keyword;
 using com.velvotec.api.parser.anchor;
 using com.velvotec.api.parser;
 using com.velvotec.utilities.debug;
-using TellaLin.Dialoge.Helpers;
-using TellaLin.Dialoge.Managers;
 using TellaLin.Dialoge;
-using SingleInstance = NppPluginNET.SingleInstance;
 using Kbg.NppPluginNET.PluginInfrastructure;
 
 

@@ -70,6 +70,7 @@ namespace DBeaver
 			optionsToolStripMenuItem.Visible = false;
 			iniPath = path;
 			tbHotKey.Enabled = true;
+			readAndProcessIniFile();
 			if (startMinimized) { WindowState = FormWindowState.Minimized; }
 		}
 

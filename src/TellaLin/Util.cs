@@ -35,7 +35,7 @@ namespace TellaLin
 
         public static Color getColorFromHexString(string str)
         {
-            return Color.FromArgb(int.Parse(str.Replace("#", ""), NumberStyles.HexNumber));
+            return Color.FromArgb(255, Color.FromArgb(int.Parse(str.Replace("#", ""), NumberStyles.HexNumber)));
         }
 
         public static void SuspendDrawing(Control parent)

@@ -1,12 +1,9 @@
-using NppPluginNET;
 using System.IO;
 using System.Text;
-using com.velvotec.utilities.file;
 using com.velvotec.utilities.java;
 using com.velvotec.api;
 using com.velvotec.api.tokens;
 using com.velvotec.api.tokens.token;
-using com.velvotec.api.exceptions;
 
 namespace com.velvotec.utilities.debug
 {

@@ -64,7 +64,7 @@ namespace com.velvotec.api.parser.anchor
 					continue;
 				}
 
-				if (t.isAlso(KG.SQL_STMT_STARTER) || t.isAlso(KN.WITH_CTE))
+				if (t.isAlso(KG.SQL_MASTER) || t.isAlso(KN.WITH_CTE))
 				{
 					if (t.getLastNoComment().eq("("))
 					{

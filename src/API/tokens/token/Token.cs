@@ -47,6 +47,21 @@ namespace com.velvotec.api.tokens.token
             setText(s);
         }
 
+        /// <summary>
+        /// parts every token needs from the start; roleToken, roleStmt, roleStruct, lbr, ind and ali are set by the TokenList.activate* steps
+        /// </summary>
+        private void initToken(TokenList tl)
+        {
+            tokenlist = tl;
+            dbg = new TokenDebug();
+            inp = new TokenInput(this);
+            spa = new TokenSpace(this);
+            key = new TokenKeyword(this);
+            now = new TokenNow(this);
+            color = new TokenColor(this);
+            setText("");
+        }
+
         public virtual Line getLine()
         {
             return line;

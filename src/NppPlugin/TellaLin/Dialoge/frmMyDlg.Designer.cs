@@ -3,15 +3,11 @@ namespace TellaLin.Dialoge
 {
 	[System.Diagnostics.DebuggerNonUserCode]
 	[System.CodeDom.Compiler.GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
-	internal class frmMyDlg
+	public partial class frmMyDlg
 	{
 		private static System.Resources.ResourceManager resourceMan;
 
 		private static System.Globalization.CultureInfo resourceCulture;
-
-		internal frmMyDlg()
-		{
-		}
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)]
 		internal static System.Resources.ResourceManager ResourceManager

@@ -78,6 +78,11 @@ namespace com.velvotec.api.parser.keyword
             return checkKNStartStructureSetAlignToken(kg, kn, ma, token);
         }
 
+        protected internal static bool checkStart(KG kg, KN kn)
+        {
+            return checkKNStartStructureSetAlignToken(kg, kn, null, token);
+        }
+
         protected internal static bool checkKNStartStructureSetAlignToken(KG kg, KN kn, MatchAction ma, Token alignToken)
         {
             if (token.key.isAStructToken())
@@ -134,6 +139,21 @@ namespace com.velvotec.api.parser.keyword
         protected internal static bool checkIn(KG kg, KN knOld, MatchAction ma, int incr)
         {
             return checkIn(kg, knOld, knOld, ma, incr);
+        }
+
+        protected internal static bool checkIn(KG kg, KN knOld, KN knNew)
+        {
+            return checkIn(kg, knOld, knNew, null, 0);
+        }
+
+        protected internal static bool checkIn(KG kg, KN knOld, MatchAction ma)
+        {
+            return checkIn(kg, knOld, knOld, ma, 0);
+        }
+
+        protected internal static bool checkIn(KG kg, KN knOld)
+        {
+            return checkIn(kg, knOld, knOld, null, 0);
         }
 
         protected internal static bool checkKNInStructureSetAlignToken(KG kg, KN knOld, int incr)

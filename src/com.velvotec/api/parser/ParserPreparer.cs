@@ -5,7 +5,6 @@ namespace com.velvotec.api.parser
     using com.velvotec.api.enums;
     using com.velvotec.api.options;
     using com.velvotec.api.parser.regex;
-    using com.velvotec.api.sqlitem;
     using com.velvotec.api.tokens;
     using com.velvotec.api.tokens.token;
     using System;

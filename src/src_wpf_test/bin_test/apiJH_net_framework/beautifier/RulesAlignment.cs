@@ -113,7 +113,7 @@ namespace com.velvotec.api.beautifier {
       }
       if (gui.ist(Option.ALI_COMMA) && token.commaInBracketCanGetLinebreak()) {
         token.ali.setAG(AlignmentGroup.COMMAS_LIST);
-        token.ali.setIndex(token.now.getCommasPerLine());
+        token.ali.setIndex(Convert.ToString(token.now.getCommasPerLine()));
       }
     } // end method
 
@@ -134,7 +134,7 @@ namespace com.velvotec.api.beautifier {
       if (lastToken.eq(")")  && lastToken.hasLinebreak()) {return;}
       if ((token.eqLc("as") || (token.roleToken.isAlias() && !lastToken.eqLc("as")))) {
         token.ali.setAG(AlignmentGroup.AS);
-        token.ali.setIndex(token.now.getCommasPerLine());
+        token.ali.setIndex(Convert.ToString(token.now.getCommasPerLine()));
       } // endif
     } // end method
 

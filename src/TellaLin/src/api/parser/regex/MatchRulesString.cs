@@ -11,7 +11,7 @@ namespace com.velvotec.api.parser.regex
     public class MatchRulesString
     {
         private readonly KG kwg;
-        private readonly IList<string> stringList = new List<string>();
+        private readonly List<string> stringList = new List<string>();
         private ISet<object> asSet;
 
         public MatchRulesString(KG kg)
@@ -19,7 +19,7 @@ namespace com.velvotec.api.parser.regex
             kwg = kg;
         }
 
-        public virtual IList<string> getStringList()
+        public virtual List<string> getStringList()
         {
             return stringList;
         }

@@ -638,7 +638,7 @@ namespace com.velvotec.api.beautifier
             }
 
             // master keyword
-            if (token.isAlso(KG.SQL))
+            if (token.isAlso(KG.SQL_MASTER))
             {
                 beautifySQLMasterKeyword(token);
                 return true;

@@ -172,7 +172,7 @@ namespace com.velvotec.api.tokens.token
 				//pop
 				Token t = sqlStack[sqlStack.Count - 1];
 				sqlStack.RemoveAt(sqlStack.Count - 1);
-				if (t.isAlso(KG.OPN_START_SQL_KEYWORD))
+				if (t.isAlso(KG.SQL_MASTER))
 				{
 					setEndSQL();
 				}

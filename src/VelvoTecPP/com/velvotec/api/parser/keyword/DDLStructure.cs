@@ -7,7 +7,6 @@ namespace com.velvotec.api.parser.keyword {
 	using com.velvotec.api.tokens.token;
 
 	using com.velvotec.api.parser.regex;
-	using com.velvotec.api.util;
 
 	// class DDLStructure
 	public class DDLStructure {

@@ -1,6 +1,4 @@
-using com.velvotec.api.compat;
 using com.velvotec.api.enums;
-using com.velvotec.api.exceptions;
 using com.velvotec.api.options;
 using com.velvotec.api.tokens;
 using com.velvotec.api.tokens.token;

@@ -1,4 +1,3 @@
-using com.velvotec.api.compat;
 using com.velvotec.api.enums;
 using com.velvotec.api.enums.gui;
 using com.velvotec.api.options;

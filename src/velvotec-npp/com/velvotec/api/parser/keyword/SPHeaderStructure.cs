@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using com.velvotec.api.enums;
-using com.velvotec.api.interfaces;
 using com.velvotec.api.parser.regex;
 using com.velvotec.api.tokens.token;
 
@@ -316,7 +315,7 @@ namespace com.velvotec.api.parser.keyword
 						 SPHeaderStructure.asFound = StructureHelper.checkIn(KG.SP_HEADER_STRUCTURE, KN.AS, MatchAction.ma_1_1_n_n);
 					 }
 
-					 StructureHelper.checkIn(KG.SP_HEADER_STRUCTURE, KN.RETURN, new MatchAction(1, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_TOKEN_LIST), 0);
+					 StructureHelper.checkIn(KG.SP_HEADER_STRUCTURE, KN.RETURN, new MatchAction(1, null, null, null, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_TOKEN_LIST), 0);
 
 					 StructureHelper.checkEnd(KG.SP_HEADER_STRUCTURE, KN.GO);
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using com.velvotec.api.enums;
-using com.velvotec.api.language;
 using com.velvotec.api.parser.regex;
 using com.velvotec.api.tokens.token;
 

@@ -310,7 +310,7 @@ namespace com.velvotec.api.parser.anchor
 			tokenlist.resetLoopIndex();
 			while (tokenlist.hasMoreTokens()) {
 				Token token = tokenlist.getNextAfterHasMore(skipValues);
-				if (token.isAlso(KG.START_SQL)) {
+				if (token.isAlso(KG.SQL_MASTER)) {
 					token.roleStmt.setStartSQL();
 				}
 			}

@@ -139,6 +139,17 @@ namespace WindowsInput
         public ushort ParamH;
     }
 
+    [StructLayout(LayoutKind.Explicit)]
+    internal struct MOUSEKEYBDHARDWAREINPUT
+    {
+        [FieldOffset(0)]
+        public MOUSEINPUT Mouse;
+        [FieldOffset(0)]
+        public KEYBDINPUT Keyboard;
+        [FieldOffset(0)]
+        public HARDWAREINPUT Hardware;
+    }
+
     [StructLayout(LayoutKind.Sequential)]
     internal struct INPUT
     {

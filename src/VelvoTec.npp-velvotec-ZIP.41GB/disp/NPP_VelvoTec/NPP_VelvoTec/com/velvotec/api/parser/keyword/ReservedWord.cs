@@ -208,11 +208,11 @@ namespace com.velvotec.api.parser.keyword
       {
         if (token.eqLc("columns"))
         {
-          token.key.addMatchedKeyword(KWG, KN.UNDEF, 1);
+          token.key.addMatchedKeyword(KWG, KN.UNDEF, 1, null, null, null);
         }
         if (token.eqLc("passing"))
         {
-          token.key.addMatchedKeyword(KWG, KN.UNDEF, 1);
+          token.key.addMatchedKeyword(KWG, KN.UNDEF, 1, null, null, null);
         }
       }
     }
@@ -236,7 +236,7 @@ namespace com.velvotec.api.parser.keyword
           // reset color
           token.key.replace(KG.RESERVED_WORD, KN.UNDEF, KG.RESERVED_WORD, KN.FOR);
           // set ok
-          token.key.addMatchedKeyword(KG.RESERVED_WORD, KN.FOR, 1);
+          token.key.addMatchedKeyword(KG.RESERVED_WORD, KN.FOR, 1, null, null, null);
         }
 
         return;
@@ -298,8 +298,8 @@ namespace com.velvotec.api.parser.keyword
         rexList.add("exception +join");
         rexList.add("on +exception");
         rexList.add("is +(?:not +)?distinct +from");
-        rexList.add("capturedNamesArray +sets +(\\S+)", 1);
-        rexList.add("autonomous$", 1);
+        rexList.add("capturedNamesArray +sets +(\\S+)", 1, null, null, null);
+        rexList.add("autonomous$", 1, null, null, null);
       }
 
       public override bool parseSQLUserReservedWord(Token token)
@@ -479,9 +479,9 @@ namespace com.velvotec.api.parser.keyword
         rexList.add("left +join +unnest", KN.UNDEF);
         rexList.add("tablesample +bernoulli", KN.UNDEF);
         rexList.add("tablesample +system", KN.UNDEF);
-        rexList.add("fetch +first$", KN.UNDEF, 1, 0);
-        rexList.add("fetch +next$", KN.UNDEF, 1, 0);
-        rexList.add("offset +\\d+ +rows$", KN.UNDEF, 1, 0);
+        rexList.add("fetch +first$", KN.UNDEF, 1, 0, null, null);
+        rexList.add("fetch +next$", KN.UNDEF, 1, 0, null, null);
+        rexList.add("offset +\\d+ +rows$", KN.UNDEF, 1, 0, null, null);
         rexList.add("rows +only$");
         rexList.add("with +ordinality");
         rexList.add("at +time +zone");
