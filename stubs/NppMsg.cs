@@ -1,4 +1,4 @@
-// Stand-in for Notepad++'s plug-in infrastructure: the Notepad++ messages the plug-in sends
+// Stand-in for Notepad++'s plug-in infrastructure: the Notepad++ messages the plug-in sends, the docking data
 // (values as in Notepad++'s Notepad_plus_msgs.h) and the language type it asks for.
 namespace Kbg.NppPluginNET.PluginInfrastructure
 {
@@ -6,9 +6,21 @@ namespace Kbg.NppPluginNET.PluginInfrastructure
     {
         NPPMSG = 0x400 + 1000,
         NPPM_SETCURRENTLANGTYPE = NPPMSG + 6,
+        NPPM_DMMSHOW = NPPMSG + 30,
+        NPPM_DMMREGASDCKDLG = NPPMSG + 33,
         NPPM_GETPLUGINSCONFIGDIR = NPPMSG + 46,
         NPPM_GETCURRENTBUFFERID = NPPMSG + 60,
         NPPM_GETBUFFERENCODING = NPPMSG + 64
+    }
+
+    // A docking dialog's registration (Notepad++'s tTbData).
+    public struct NppTbData
+    {
+        public System.IntPtr hClient;
+        public string pszName;
+        public int dlgID;
+        public int uMask;
+        public string pszModuleName;
     }
 
     public enum LangType

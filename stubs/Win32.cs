@@ -34,6 +34,21 @@ namespace Kbg.NppPluginNET.PluginInfrastructure
             return IntPtr.Zero;
         }
 
+        // The stand-in has no docking frame: a registered or shown docking dialog opens as a window.
+        public static IntPtr SendMessage(IntPtr hWnd, uint Msg, int wParam, ref NppTbData lParam)
+        {
+            return SendMessage(hWnd, (uint)NppMsg.NPPM_DMMSHOW, wParam, lParam.hClient);
+        }
+
+        public static IntPtr SendMessage(IntPtr hWnd, uint Msg, int wParam, IntPtr lParam)
+        {
+            if (Msg == (uint)NppMsg.NPPM_DMMSHOW)
+            {
+                System.Windows.Forms.Control.FromHandle(lParam).Show();
+            }
+            return IntPtr.Zero;
+        }
+
         public static int GetPrivateProfileString(string section, string key, string def, char[] retVal, int size, string filePath)
         {
             string value;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Kbg.NppPluginNET.PluginInfrastructure;
 using TellaLin;
 using VelvoTec;
@@ -29,6 +30,7 @@ namespace TellaLin.Tests
         {
             string dir = NppStart.Run();
             string shared = Path.Combine(dir, "AppData", "VelvoTec");
+            Assert.Equal(new[] { "Format SQL", "VelvoTec" }, PluginBase._funcItems.Select(f => f._itemName));
             Assert.Equal(shared, IniFile.SharedBasePath);
             foreach (string sub in new[] { "Profiles", "License", "Settings" })
                 Assert.True(Directory.Exists(Path.Combine(shared, sub)), sub);

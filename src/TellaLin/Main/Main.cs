@@ -24,11 +24,17 @@ namespace TellaLin
 
         public static void showDialog()
         {
+            IntPtr npp = PluginBase.nppData._nppHandle;
             if (dialog == null || dialog.IsDisposed)
             {
                 dialog = new frmMyDlg();
+                NppTbData data = new NppTbData { hClient = dialog.Handle, pszName = "VelvoTec", dlgID = 1, pszModuleName = PluginName + ".dll" };
+                Win32.SendMessage(npp, (uint)NppMsg.NPPM_DMMREGASDCKDLG, 0, ref data);
             }
-            dialog.Show();
+            else
+            {
+                Win32.SendMessage(npp, (uint)NppMsg.NPPM_DMMSHOW, 0, dialog.Handle);
+            }
         }
 
         // Formats the selection, or the whole document when nothing is selected, with the active profile.
