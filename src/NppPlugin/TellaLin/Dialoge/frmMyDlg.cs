@@ -276,7 +276,7 @@ namespace TellaLin.Dialoge
             Control e;
             if (c == typeof(bool)) e = new CheckBox { Text = o.ToString(), AutoSize = true };
             else if (c == typeof(int)) e = new NumericUpDown { Minimum = -9999, Maximum = 99999, Width = 70 };
-            else if (c == typeof(string)) e = new TextBox { Width = 220 };
+            else if (c == typeof(string)) e = new TextBox { Width = 170 };
             else
             {
                 ComboBox cb = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 170 };
@@ -491,7 +491,7 @@ namespace TellaLin.Dialoge
                 string prefix = o.ToString().Split('_')[0];
                 TabPage tab = optionTabControl.TabPages[Math.Max(0, Array.FindIndex(areas, a => ((string)a[1]).Split(' ').Contains(prefix)))];
                 Control editor = makeEditor(o);
-                Control name = editor is CheckBox ? editor : new Label { Text = o.ToString(), Width = 260, TextAlign = ContentAlignment.MiddleLeft };
+                Control name = editor is CheckBox ? editor : new Label { Text = o.ToString(), Width = 230, TextAlign = ContentAlignment.MiddleLeft };
                 Control row = editor;
                 if (name != editor)
                 {
