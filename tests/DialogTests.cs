@@ -1,0 +1,169 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using com.velvotec.api;
+using com.velvotec.api.options;
+using DBeaver;
+using Kbg.NppPluginNET.PluginInfrastructure;
+using TellaLin.Dialoge;
+using TellaLin.Dialoge.SubDialoge;
+using Xunit;
+
+namespace TellaLin.Tests
+{
+    public class DialogTests
+    {
+        // Opens the dialog through the plug-in's menu command, as Notepad++ does.
+        private static frmMyDlg Open()
+        {
+            IniFile.PendingMigrationMessage = null;
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Close();
+            PluginBase._funcItems.Single(f => f._itemName == "VelvoTec")._pFunc();
+            return Application.OpenForms.OfType<frmMyDlg>().Single();
+        }
+
+        private static string Format(OptionsApi options, string sql)
+        {
+            SQLFormatter f = new SQLFormatter(options);
+            f.formatSQL(sql);
+            return f.getFormattedSQLinString();
+        }
+
+        // Closes the message boxes a form shows while the test drives it.
+        private static void AnswerMessageBoxes(Action action)
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList()) f.Close();
+            };
+            timer.Start();
+            try { action(); } finally { timer.Dispose(); }
+        }
+
+        [Fact]
+        public void ProfilesSaveLoadAndCopy()
+        {
+            NppStart.Run();
+            frmMyDlg dlg = Open();
+            dlg.activateProfile(2);
+            dlg.getActiveProfile().set(Option.CASE_KEYWORDS, "UPPER");
+            dlg.getActiveProfile().save();
+            Assert.Equal("UPPER", new Profile(2).get(Option.CASE_KEYWORDS));
+            Assert.Equal(Option.CASE_KEYWORDS.getDefault(), new Profile(3).get(Option.CASE_KEYWORDS));
+            dlg.copyActiveProfileTo(3);
+            Assert.Equal("UPPER", new Profile(3).get(Option.CASE_KEYWORDS));
+            dlg.renameActiveProfile("Mine");
+            Assert.Equal("Mine", IniFile.getProfileName(2));
+            Assert.Equal("Mine", dlg.copytoProfile2ToolStripMenuItem.Text);
+        }
+
+        [Fact]
+        public void FormatAndMinifyUseTheActiveProfile()
+        {
+            NppStart.Run();
+            Profile upper = new Profile(4);
+            upper.set(Option.CASE_KEYWORDS, "UPPER");
+            upper.save();
+            frmMyDlg dlg = Open();
+            dlg.activateProfile(4);
+            dlg.OnlyFormatPreviewcheckBox.Checked = true;
+            string sql = "select a, b from t where x = 1";
+            dlg.inputSQLTextBox.Text = sql;
+            dlg.formatSQLButton.PerformClick();
+            Assert.Equal(Format(new Profile(4), sql), dlg.outputSQLTextBox.Text);
+            Assert.Contains("SELECT", dlg.outputSQLTextBox.Text);
+
+            dlg.minifySQLButton.PerformClick();
+            Assert.DoesNotContain("\n", dlg.outputSQLTextBox.Text.Trim());
+            Assert.False(dlg.getActiveProfile().ist(Option.LB_ONELINESQL));
+        }
+
+        [Fact]
+        public void FormatAlsoFormatsTheDocumentUnlessOnlyPreview()
+        {
+            NppStart.Run();
+            frmMyDlg dlg = Open();
+            dlg.inputSQLTextBox.Text = "select 1 from t";
+            ScintillaGateway.Load("select a from b");
+            dlg.OnlyFormatPreviewcheckBox.Checked = true;
+            dlg.formatSQLButton.PerformClick();
+            Assert.Equal("select a from b", new ScintillaGateway(IntPtr.Zero).GetText());
+            dlg.OnlyFormatPreviewcheckBox.Checked = false;
+            dlg.formatSQLButton.PerformClick();
+            Assert.Equal(Format(dlg.getActiveProfile(), "select a from b"), new ScintillaGateway(IntPtr.Zero).GetText());
+        }
+
+        [Fact]
+        public void LocalAndTeamSwitchTheProfileFolder()
+        {
+            string dir = NppStart.Run();
+            string team = Path.Combine(dir, "team");
+            Directory.CreateDirectory(team);
+            frmMyDlg dlg = Open();
+            dlg.setTeamProfileFolder(team);
+            dlg.teamRadioButton.Checked = true;
+            Assert.True(IniFile.IsUseTeamProfile());
+            Assert.Equal(team, IniFile.getProfilePath());
+            Assert.Equal("Team 1", dlg.profileButtons[1].ButtonText);
+            Assert.True(File.Exists(Path.Combine(team, "profileNames.json")));
+            dlg.localRadioButton.Checked = true;
+            Assert.False(IniFile.IsUseTeamProfile());
+            Assert.Equal("Profile 1", dlg.profileButtons[1].ButtonText);
+        }
+
+        [Fact]
+        public void CompactPresetChangesTheProfileAndUndoTakesItBack()
+        {
+            NppStart.Run();
+            frmMyDlg dlg = Open();
+            string before = dlg.getActiveProfile().get(Option.LBA_SELECT);
+            dlg.compactSELECTbutton.PerformClick();
+            Assert.False(new Profile(dlg.getActiveProfile().Id).ist(Option.LBA_SELECT));
+            dlg.undoButton1.PerformClick();
+            Assert.Equal(before, new Profile(dlg.getActiveProfile().Id).get(Option.LBA_SELECT));
+        }
+
+        [Fact]
+        public void DialogStartRefusesLicence()
+        {
+            NppStart.Run();
+            frmMyDlg dlg = Open();
+            Assert.False(dlg.isLicenceOK());
+            Assert.Equal("License File not found.", dlg.statusLabel.Text);
+            dlg.Close();
+            File.WriteAllText(Path.Combine(IniFile.SharedLicensePath, "license_npp.cfg"), "Ann|Smith|PRO|WRONG|2099-12-31|\n");
+            dlg = Open();
+            Assert.False(dlg.isLicenceOK());
+            Assert.Equal("License Info not OK", dlg.statusLabel.Text);
+        }
+
+        [Fact]
+        public void FeedbackWritesReportToExportFolder()
+        {
+            NppStart.Run();
+            FeedbackForm form = new FeedbackForm("SELECT 1", new Profile(2).toJson(), 2, false);
+            form.Show();
+            AnswerMessageBoxes(() => typeof(FeedbackForm).GetMethod("btnSend_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty }));
+            string report = File.ReadAllText(Directory.GetFiles(Path.Combine(IniFile.SharedBasePath, "Export")).Single());
+            Assert.Contains("SELECT 1", report);
+            Assert.Contains("\"CASE_KEYWORDS\"", report);
+        }
+
+        [Fact]
+        public void HotkeySettingsAreSavedAndReadBack()
+        {
+            NppStart.Run();
+            frmMyDlg dlg = Open();
+            HotkeyForm form = HotkeyForm.GetInstance(IniFile.SharedSettingsPath, dlg.profiles, dlg.profileButtons);
+            ToolStripMenuItem Item(HotkeyForm f) => (ToolStripMenuItem)typeof(HotkeyForm).GetField("startApplicationMinimizedToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+            Item(form).Checked = true;
+            typeof(HotkeyForm).GetMethod("startApplicationMinimizedToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            Assert.Contains("startmin=True", File.ReadAllText(Path.Combine(IniFile.SharedSettingsPath, "velvotechkhenvironment.cfg")));
+            form.Close();
+            Assert.True(Item(HotkeyForm.GetInstance(IniFile.SharedSettingsPath, dlg.profiles, dlg.profileButtons)).Checked);
+        }
+    }
+}
