@@ -18,8 +18,6 @@ namespace TellaLin.Tests
         // Opens the dialog through the plug-in's menu command, as Notepad++ does.
         private static frmMyDlg Open()
         {
-            IniFile.PendingMigrationMessage = null;
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Close();
             PluginBase._funcItems.Single(f => f._itemName == "VelvoTec")._pFunc();
             return Application.OpenForms.OfType<frmMyDlg>().Single();
         }

@@ -15,6 +15,8 @@ namespace TellaLin.Tests
     {
         public static string Run()
         {
+            IniFile.PendingMigrationMessage = null;
+            foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList()) f.Close();
             string dir = Path.Combine(Path.GetTempPath(), "tellalin-tests", Guid.NewGuid().ToString("N"));
             NotepadPP.PluginsConfigDir = Path.Combine(dir, "plugins", "config");
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(dir, "AppData"));
