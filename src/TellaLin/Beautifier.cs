@@ -33,7 +33,7 @@ public class Beautifier
 		tokenlist.resetLoopIndex();
 		while (tokenlist.hasMoreTokens())
 		{
-			RulesCase.applyEscapeCharRules(tokenlist.getNextAfterHasMore(Skip.NIFZ));
+			RulesCase.applyEscapeCharRules(tokenlist.getNextAfterHasMore());
 		}
 	}
 

@@ -150,6 +150,10 @@ namespace com.velvotec.api.parser.anchor
 				if (m.getActions().Contains(RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST))
 				{
 					Bracket c = tokenlist.getNextBracketInSameStmt(t);
+					if (c.getIndex() == 0 || c.getStartToken().getLastNoComment().isAlso(KG.VAR_TYPE))
+					{
+						continue;
+					}
                     c.setSurroundsSPParms(true);
                     c.setSurroundsCommaList(true);
                     c.setPrimaryIndentIncreaseBefore(true);
@@ -162,6 +166,10 @@ namespace com.velvotec.api.parser.anchor
 				if (m.getActions().Contains(RegexAction.NEXT_BR_IN_SAME_STMT_HAS_TOKEN_LIST))
 				{
 					Bracket c = tokenlist.getNextBracketInSameStmt(t);
+					if (c.getIndex() == 0 || c.getStartToken().getLastNoComment().isAlso(KG.VAR_TYPE))
+					{
+						continue;
+					}
                     c.setSurroundsCommaList(true);
                     c.setPrimaryIndentIncreaseBefore(true);
                     c.setPrimaryIndentIncreaseAfter(true);

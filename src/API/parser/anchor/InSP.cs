@@ -186,7 +186,7 @@ namespace com.velvotec.api.parser.anchor
 			    token.setSPS(token.searchLastTokenWithKwg(KG.SP_STMT_STARTER));
 			    return;
 		    }
-		    token.setSPS(token.getLastNonEmpty().getSPS());
+		    token.setSPS(token.isCloseSQLBracket() ? token.getBracket().getStartToken().getSPS() : token.getLastNonEmpty().getSPS());
 	    }
     }
 }

@@ -27,16 +27,16 @@ namespace com.velvotec.api.beautifier
 
 		public static void applyFinal(Token token)
 		{
+			if (token.ind.isAlignedAndLockedIndent())
+			{
+				return;
+			}
 			if (alignTokenAfterEndSP(token))
 			{
 				return;
 			}
 
 			if (alignTokenAfterEndSQLDDL(token))
-			{
-				return;
-			}
-			if (token.ind.isAlignedAndLockedIndent())
 			{
 				return;
 			}
