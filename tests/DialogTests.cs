@@ -22,13 +22,6 @@ namespace TellaLin.Tests
             return Application.OpenForms.OfType<frmMyDlg>().Single();
         }
 
-        private static string Format(OptionsApi options, string sql)
-        {
-            SQLFormatter f = new SQLFormatter(options);
-            f.formatSQL(sql);
-            return f.getFormattedSQLinString();
-        }
-
         // Closes the message boxes a form shows while the test drives it.
         private static void AnswerMessageBoxes(Action action)
         {
@@ -71,7 +64,7 @@ namespace TellaLin.Tests
             string sql = "select a, b from t where x = 1";
             dlg.inputSQLTextBox.Text = sql;
             dlg.formatSQLButton.PerformClick();
-            Assert.Equal(Format(new Profile(4), sql), dlg.outputSQLTextBox.Text);
+            Assert.Equal(Fmt.Run(new Profile(4), sql), dlg.outputSQLTextBox.Text);
             Assert.Contains("SELECT", dlg.outputSQLTextBox.Text);
 
             dlg.minifySQLButton.PerformClick();
@@ -91,7 +84,7 @@ namespace TellaLin.Tests
             Assert.Equal("select a from b", new ScintillaGateway(IntPtr.Zero).GetText());
             dlg.OnlyFormatPreviewcheckBox.Checked = false;
             dlg.formatSQLButton.PerformClick();
-            Assert.Equal(Format(dlg.getActiveProfile(), "select a from b"), new ScintillaGateway(IntPtr.Zero).GetText());
+            Assert.Equal(Fmt.Run(dlg.getActiveProfile(), "select a from b"), new ScintillaGateway(IntPtr.Zero).GetText());
         }
 
         [Fact]

@@ -10,12 +10,7 @@ namespace TellaLin.Tests
     {
         private const string Sql = "select a, b from t where x = 1";
 
-        private static string Expected(string sql)
-        {
-            SQLFormatter f = new SQLFormatter(new Profile(1));
-            f.formatSQL(sql);
-            return f.getFormattedSQLinString();
-        }
+        private static string Expected(string sql) => Fmt.Run(new Profile(1), sql);
 
         private static void Run(string command)
         {

@@ -29,6 +29,13 @@ namespace TellaLin.Tests
 
         public static string Run(string sql, params string[] opts) => Formatter(sql, opts).getFormattedSQLinString();
 
+        public static string Run(OptionsApi options, string sql)
+        {
+            SQLFormatter f = new SQLFormatter(options);
+            f.formatSQL(sql);
+            return f.getFormattedSQLinString();
+        }
+
         // words and single signs, lower case: what a formatting run must keep in order
         public static List<string> Tokens(string s) => Regex.Matches(s, @"\w+|[^\s\w]").Cast<Match>().Select(m => m.Value.ToLowerInvariant()).ToList();
 
