@@ -132,6 +132,17 @@ namespace TellaLin.Tests
         }
 
         [Fact]
+        public void CheckVersionShowsTheReleaseAsInstalledVersion()
+        {
+            NppStart.Run();
+            frmMyDlg dlg = Open();
+            dlg.toolsStripMenuItem.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Check version").PerformClick();
+            Form check = Application.OpenForms.OfType<TellaLin.Forms.checkVersion2>().Single();
+            TextBox installed = (TextBox)check.Controls.Find("currentVersionTextBox", true).Single();
+            Assert.Equal(SQLFormatter.RELEASE, installed.Text);
+        }
+
+        [Fact]
         public void FeedbackWritesReportToExportFolder()
         {
             NppStart.Run();
@@ -141,6 +152,7 @@ namespace TellaLin.Tests
             string report = File.ReadAllText(Directory.GetFiles(Path.Combine(IniFile.SharedBasePath, "Export")).Single());
             Assert.Contains("SELECT 1", report);
             Assert.Contains("\"CASE_KEYWORDS\"", report);
+            Assert.Contains("Plugin Version: " + SQLFormatter.RELEASE, report);
         }
 
         [Fact]
