@@ -322,6 +322,14 @@ namespace TellaLin.Tests
             Assert.Contains("        (p_emp_id IN NUMBER,", Fmt.Lines(oracle));
         }
 
+        // '#' starts a line comment in the MySQL family: the next line's column stays out of it
+        [Fact]
+        public void HashCommentEndsAtItsLineForMariaDb()
+        {
+            string output = Fmt.Run("SELECT a, # the a column\n b FROM t WHERE x = 1", "SRCE_DB=MariaDB");
+            Assert.Contains("        b", Fmt.Lines(output));
+        }
+
         [Fact]
         public void MergeWhenClausesAlignWithEachOther()
         {

@@ -709,7 +709,7 @@ namespace com.velvotec.api.parser
         {
             if (token.getText().StartsWith("--", StringComparison.Ordinal)
                     || token.eq("//")
-                    || (gui.ist(DB.MYSQL) && token.getText().StartsWith("#", StringComparison.Ordinal))
+                    || ((gui.ist(DB.MYSQL) || gui.ist(DB.MARIADB) || gui.ist(DB.AURORA)) && token.getText().StartsWith("#", StringComparison.Ordinal))
                     || (gui.ist(DB.ORACLE) && token.inp.getNbrOfLinebreaks() > 0 && token.eqLc(new string[] { "rem", "remark", "prompt", "pro", "pause" })))
             {
                 token.roleToken.setStartLineComment();
