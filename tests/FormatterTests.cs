@@ -209,6 +209,8 @@ namespace TellaLin.Tests
             Assert.All(zone, l => Assert.Contains(l, on));
             Assert.Contains("  , customer_id --FORMAT_ON", on);
             Assert.DoesNotContain("  , employee_nbr", off);
+            // without a zone the option changes nothing, the last token included
+            Assert.Equal(Fmt.Run("select a, b from t"), Fmt.Run("select a, b from t", "NOFORMATBETWEEN=True"));
         }
 
         // Job 5

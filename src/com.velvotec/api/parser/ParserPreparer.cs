@@ -619,7 +619,7 @@ namespace com.velvotec.api.parser
                 }
                 lb.roleToken.setStartFrozenZone();
             }
-            if (token.isLastToken())
+            if (token.isLastToken() && token.roleToken.isInFrozenZone())
             {
                 token.roleToken.setEndFrozenZone();
             }
