@@ -84,6 +84,9 @@ namespace TellaLin.Tests
             "  SELECT salary INTO v_total FROM employees WHERE id = p_id;\n  IF v_total > 1000 THEN\n    UPDATE employees SET bonus = p_amount WHERE id = p_id;\n  END IF;\n" +
             "  SET v_total = v_total + p_amount;\nEND;\n";
 
+        private const string MySqlFunction =
+            "CREATE FUNCTION f(a INT) RETURNS INT DETERMINISTIC\nBEGIN\n  DECLARE x INT DEFAULT 0;\n  BEGIN\n    SET x = a;\n  END;\n  RETURN x;\nEND;\n";
+
         private const string Mixed = "Select a, B , c As x, Count(*) From tab t Inner Join u On t.id=u.id Where a = 1 And b  =  'It''s' Order By a;\nselect c from u;";
 
         public static IEnumerable<object[]> UtilExamples() =>
@@ -115,7 +118,7 @@ namespace TellaLin.Tests
         {
             new object[] { "SQL Server", Fmt.Util("pSPPArms") }, new object[] { "SQL Server", Fmt.Util("pSPVars") },
             new object[] { "SQL Server", Fmt.Util("pSPCond") }, new object[] { "SQL Server", TSqlNested },
-            new object[] { "Oracle", PlSql }, new object[] { "MySQL", MySqlProc },
+            new object[] { "Oracle", PlSql }, new object[] { "MySQL", MySqlProc }, new object[] { "MySQL", MySqlFunction },
         };
 
         [Theory]

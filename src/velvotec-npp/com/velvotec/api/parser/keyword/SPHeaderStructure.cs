@@ -203,7 +203,10 @@ namespace com.velvotec.api.parser.keyword
 
 				 if (SPHeaderStructure.currentStartBlockToken.isAlso(KN.CREATE_FUNCTION))
 				 {
-					 StructureHelper.checkIn(KG.SP_HEADER_STRUCTURE, KN.BEGIN, MatchAction.ma_1_1_n_1);
+					 if (!SPHeaderStructure.beginFound)
+					 {
+						 SPHeaderStructure.beginFound = StructureHelper.checkIn(KG.SP_HEADER_STRUCTURE, KN.BEGIN, MatchAction.ma_1_1_n_1);
+					 }
 
 					 StructureHelper.checkIn(KG.SP_HEADER_STRUCTURE, KN.SPHEADERSTRUCT, MatchAction.ma_1_n_n_n);
 
