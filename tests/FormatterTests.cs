@@ -87,6 +87,8 @@ namespace TellaLin.Tests
         private const string MySqlFunction =
             "CREATE FUNCTION f(a INT) RETURNS INT DETERMINISTIC\nBEGIN\n  DECLARE x INT DEFAULT 0;\n  BEGIN\n    SET x = a;\n  END;\n  RETURN x;\nEND;\n";
 
+        private const string SnowflakeProc = "CREATE PROCEDURE p() RETURNS VARCHAR LANGUAGE SQL AS\nBEGIN\n  BEGIN WORK;\n  DELETE FROM t;\n  COMMIT;\nEND;\nSELECT 1;\n";
+
         private const string Mixed = "Select a, B , c As x, Count(*) From tab t Inner Join u On t.id=u.id Where a = 1 And b  =  'It''s' Order By a;\nselect c from u;";
 
         public static IEnumerable<object[]> UtilExamples() =>
@@ -119,6 +121,7 @@ namespace TellaLin.Tests
             new object[] { "SQL Server", Fmt.Util("pSPPArms") }, new object[] { "SQL Server", Fmt.Util("pSPVars") },
             new object[] { "SQL Server", Fmt.Util("pSPCond") }, new object[] { "SQL Server", TSqlNested },
             new object[] { "Oracle", PlSql }, new object[] { "MySQL", MySqlProc }, new object[] { "MySQL", MySqlFunction },
+            new object[] { "Snowflake", SnowflakeProc },
         };
 
         [Theory]

@@ -664,7 +664,7 @@ namespace com.velvotec.api.parser.keyword
                 tempRexList.addStructTemporaryRegex("repeat$", KN.REPEAT);
                 tempRexList.addStructTemporaryRegex("end +repeat$", KN.END_REPEAT);
                 tempRexList.addStructTemporaryRegex("begin +transaction", KN.BEGIN_TRANS);
-                tempRexList.addStructTemporaryRegex("begin +work", KN.BEGIN);
+                tempRexList.addStructTemporaryRegex("begin +work", KN.BEGIN_TRANS);
             }
 
             protected internal override void checkIf()
