@@ -338,6 +338,14 @@ namespace TellaLin.Tests
             Assert.Contains("        b", Fmt.Lines(output));
         }
 
+        // a loop inside another loop's body opens a block of its own
+        [Fact]
+        public void TeradataLoopInsideWhileIndentsItsBody()
+        {
+            string output = Fmt.Run("REPLACE PROCEDURE p()\nBEGIN\n  WHILE i < 10 DO\n    LOOP\n      SET i = i + 1;\n    END LOOP;\n  END WHILE;\nEND;", "SRCE_DB=Teradata");
+            Assert.Equal(Fmt.Indent(Fmt.Line(output, "LOOP")) + 8, Fmt.Indent(Fmt.Line(output, "SET i")));
+        }
+
         [Fact]
         public void MergeWhenClausesAlignWithEachOther()
         {

@@ -859,32 +859,23 @@ namespace com.velvotec.api.parser.keyword
                 {
                     StructureHelper.checkEnd(KG.SP_STMT_STARTER, KN.END_FOR_LOOP);
                 }
-                else
+                StructureHelper.checkStart(KG.SP_STMT_STARTER, KN.WHILE, MatchAction.ma_1_n_n_1);
+                if (currentBlock.isAlso(KN.WHILE))
                 {
-                    StructureHelper.checkStart(KG.SP_STMT_STARTER, KN.WHILE, MatchAction.ma_1_n_n_1);
-                    if (currentBlock.isAlso(KN.WHILE))
-                    {
-                        StructureHelper.checkIn(KG.SP_STMT_STARTER, KN.DO, KN.DO_BLOCK, MatchAction.ma_n_1_n_1, 0);
-                        StructureHelper.checkEnd(KG.SP_STMT_STARTER, KN.END_WHILE);
-                    }
-                    else
-                    {
-                        StructureHelper.checkStart(KG.SP_STMT_STARTER, KN.REPEAT, MatchAction.ma_1_1_n_1);
-                        if (currentBlock.isAlso(KN.REPEAT))
-                        {
-                            StructureHelper.checkIn(KG.SP_STMT_STARTER, KN.UNTIL, MatchAction.ma_1_n_n_1, 0);
-                            StructureHelper.checkEnd(KG.SP_STMT_STARTER, KN.END_REPEAT);
-                        }
-                        else
-                        {
-                            StructureHelper.checkStart(KG.SP_STMT_STARTER, KN.LOOP, MatchAction.ma_1_1_n_1);
-                            if (currentBlock.isAlso(KN.LOOP))
-                            {
-                                StructureHelper.checkEnd(KG.SP_STMT_STARTER, KN.END, KN.END_LOOP);
-                                StructureHelper.checkEnd(KG.SP_STMT_STARTER, KN.END_LOOP);
-                            }
-                        }
-                    }
+                    StructureHelper.checkIn(KG.SP_STMT_STARTER, KN.DO, KN.DO_BLOCK, MatchAction.ma_n_1_n_1, 0);
+                    StructureHelper.checkEnd(KG.SP_STMT_STARTER, KN.END_WHILE);
+                }
+                StructureHelper.checkStart(KG.SP_STMT_STARTER, KN.REPEAT, MatchAction.ma_1_1_n_1);
+                if (currentBlock.isAlso(KN.REPEAT))
+                {
+                    StructureHelper.checkIn(KG.SP_STMT_STARTER, KN.UNTIL, MatchAction.ma_1_n_n_1, 0);
+                    StructureHelper.checkEnd(KG.SP_STMT_STARTER, KN.END_REPEAT);
+                }
+                StructureHelper.checkStart(KG.SP_STMT_STARTER, KN.LOOP, MatchAction.ma_1_1_n_1);
+                if (currentBlock.isAlso(KN.LOOP))
+                {
+                    StructureHelper.checkEnd(KG.SP_STMT_STARTER, KN.END, KN.END_LOOP);
+                    StructureHelper.checkEnd(KG.SP_STMT_STARTER, KN.END_LOOP);
                 }
             }
 
