@@ -155,6 +155,13 @@ namespace TellaLin.Tests
             Assert.All(cols.Take(cols.Length - 1), l => Assert.EndsWith(",", l));
         }
 
+        [Fact]
+        public void Job3_TriggerEventStartsItsLine()
+        {
+            string output = Fmt.Run("create trigger trg1 no cascade before insert on t1 for each row set a = 1;", "SRCE_DB=DB2 zOS/UDB");
+            Assert.Contains("no cascade before insert", Fmt.Lines(output));
+        }
+
         // Job 4
         [Theory]
         [InlineData("UPPER")]

@@ -38,7 +38,7 @@ namespace com.velvotec.api.parser.keyword {
 			rexList.addStructTemporaryRegex("referencing +old$", KN.REFERENCING);
 			rexList.addStructTemporaryRegex("for +(?:insert|update|delete)$", KN.FOR_INSERT_UPDATE_DELETE);
 			rexList.addStructTemporaryRegex("instead +of +(?:insert|update|delete)$", KN.FOR_INSERT_UPDATE_DELETE);
-			rexList.addStructTemporaryRegex("no +cascade + before+(?:insert|update|delete)$", KN.FOR_INSERT_UPDATE_DELETE);
+			rexList.addStructTemporaryRegex("no +cascade +before +(?:insert|update|delete)$", KN.FOR_INSERT_UPDATE_DELETE);
 			rexList.addStructTemporaryRegex("before +(?:insert|update|delete)$", KN.FOR_INSERT_UPDATE_DELETE);
 			rexList.addStructTemporaryRegex("before +(?:insert|update|delete) +or +(?:insert|update|delete)", KN.FOR_INSERT_UPDATE_DELETE);
 			rexList.addStructTemporaryRegex("before +(?:insert|update|delete) +or +(?:insert|update|delete) +or +(?:insert|update|delete)", KN.FOR_INSERT_UPDATE_DELETE);
