@@ -226,6 +226,14 @@ namespace TellaLin.Tests
             Assert.Equal(Fmt.Run("select a, b from t"), Fmt.Run("select a, b from t", "NOFORMATBETWEEN=True"));
         }
 
+        // the user's CREATE keywords start a line; blanks between their words count as one
+        [Fact]
+        public void Job4_CreateKeywordListStartsLines()
+        {
+            string output = Fmt.Run("create table t1 (a int, constraint pk1 primary key (a))", "MY_CREATEKEYWORDLIST=primary  key");
+            Assert.Contains("                primary key (a)", Fmt.Lines(output));
+        }
+
         // Job 5
         [Fact]
         public void Job5_StringCodeLanguageWrapsEveryLine()

@@ -123,7 +123,7 @@ namespace com.velvotec.api.parser.keyword {
 			System.Collections.Generic.IList<string> matchRxString = StringHelper.Split(gui.get(com.velvotec.api.options.Option.MY_CREATEKEYWORDLIST).ToLower(), "##", true);
 			foreach (string s in matchRxString) {
 				if (!s.Trim().Equals("")) {
-					rexListCreate.addStructTemporaryRegex(s.Replace(" +", " \\+") + "$", KN.UNDEF);
+					rexListCreate.addStructTemporaryRegex(System.Text.RegularExpressions.Regex.Replace(s, " +", " +") + "$", KN.UNDEF);
 				}
 			}
 			rexListCreate.getRegexList().Sort();
