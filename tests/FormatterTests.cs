@@ -115,6 +115,13 @@ namespace TellaLin.Tests
             Assert.Contains("        account_nbr ,", lines);
         }
 
+        [Fact]
+        public void Job1_SelectTopListsItsColumnsAsSelectDoes()
+        {
+            string[] lines = Fmt.Lines(Fmt.Run("select top 10 a, b from t", "SRCE_DB=SQL Server"));
+            Assert.Equal(new[] { "select top 10", "        a,", "        b", "from", "        t" }, lines);
+        }
+
         // Job 2
         public static IEnumerable<object[]> Procedures() => new[]
         {

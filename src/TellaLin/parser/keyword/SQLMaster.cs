@@ -184,7 +184,7 @@ namespace com.velvotec.api.parser.keyword
 			{
 				String re1 = "select +(?:distinct +)?top *(?:\\( *)?([^)\\s]+) *(?:\\) *)?(?:percent *)?(?:with ties)?";
 
-                rexList.add(re1, KN.UNDEF);
+                rexList.add(re1, KN.SELECT);
 
                 rexList.add("bulk +insert +(\\S+)", KN.INSERT);
                 rexList.add("left +(?:loop|hash|merge|remote) +join", KG.SQL_STRUCTURE, KN.JOIN, 1, 0, 0, 1);
