@@ -122,6 +122,14 @@ namespace TellaLin.Tests
             Assert.Equal(new[] { "select top 10", "        a,", "        b", "from", "        t" }, lines);
         }
 
+        // DESC in ORDER BY is no DESCRIBE statement
+        [Fact]
+        public void Job1_TrinoOrderByDescStaysWithItsColumn()
+        {
+            string[] lines = Fmt.Lines(Fmt.Run("select a from t order by a desc, b", "SRCE_DB=Trino"));
+            Assert.Equal(new[] { "order by", "        a desc,", "        b" }, lines.Skip(4));
+        }
+
         // Job 2
         public static IEnumerable<object[]> Procedures() => new[]
         {

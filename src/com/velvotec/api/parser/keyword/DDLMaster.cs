@@ -410,7 +410,6 @@ namespace com.velvotec.api.parser.keyword
 				DDLMaster.rexList.add("show +create +view +(\\S+)", KN.UNDEF, RegexAction.COMPLETE_STATEMENT);
 				DDLMaster.rexList.add("show +stats +for +(\\S+)", KN.UNDEF, RegexAction.COMPLETE_STATEMENT);
 				DDLMaster.rexList.add("describe +(\\S+)", KN.UNDEF, RegexAction.COMPLETE_STATEMENT);
-				DDLMaster.rexList.add("desc +(\\S+)", KN.UNDEF, RegexAction.COMPLETE_STATEMENT);
 				DDLMaster.rexList.add("explain$", KN.UNDEF, 1, null, null, null);
 				DDLMaster.rexList.add("explain +analyze$", KN.UNDEF, 1, null, null, null);
 				DDLMaster.rexList.add("use +(\\S+)", KN.UNDEF, RegexAction.COMPLETE_STATEMENT);
