@@ -89,6 +89,8 @@ namespace TellaLin.Tests
 
         private const string SnowflakeProc = "CREATE PROCEDURE p() RETURNS VARCHAR LANGUAGE SQL AS\nBEGIN\n  BEGIN WORK;\n  DELETE FROM t;\n  COMMIT;\nEND;\nSELECT 1;\n";
 
+        private const string SybaseExec = "IF @a = 1\nBEGIN\n  EXEC p1 @a\n  SELECT 1\nEND\nELSE\nBEGIN\n  EXEC p2\nEND\nSELECT 2\n";
+
         private const string Mixed = "Select a, B , c As x, Count(*) From tab t Inner Join u On t.id=u.id Where a = 1 And b  =  'It''s' Order By a;\nselect c from u;";
 
         public static IEnumerable<object[]> UtilExamples() =>
@@ -136,7 +138,7 @@ namespace TellaLin.Tests
             new object[] { "SQL Server", Fmt.Util("pSPPArms") }, new object[] { "SQL Server", Fmt.Util("pSPVars") },
             new object[] { "SQL Server", Fmt.Util("pSPCond") }, new object[] { "SQL Server", TSqlNested },
             new object[] { "Oracle", PlSql }, new object[] { "MySQL", MySqlProc }, new object[] { "MySQL", MySqlFunction },
-            new object[] { "Snowflake", SnowflakeProc },
+            new object[] { "Snowflake", SnowflakeProc }, new object[] { "Sybase", SybaseExec },
         };
 
         [Theory]

@@ -220,8 +220,6 @@ namespace com.velvotec.api.parser.keyword
                 rexList.add("drop +function +(\\S+)", KN.UNDEF);
                 rexList.add("create +trigger +(\\S+)", KN.CREATE_TRIGGER);
                 rexList.add("create +or +replace +trigger +(\\S+)", KN.CREATE_TRIGGER);
-                rexList.add("exec +(\\S+)", KN.EXECUTE);
-                rexList.add("execute +(\\S+)", KN.EXECUTE);
             }
         }
 
