@@ -378,6 +378,14 @@ namespace TellaLin.Tests
             Assert.Equal(Fmt.Indent(Fmt.Line(output, "LOOP")) + 8, Fmt.Indent(Fmt.Line(output, "SET i")));
         }
 
+        // a packaged function closes at its END: the package's END and the next statement stand at the left margin
+        [Fact]
+        public void OraclePackagedFunctionEndsAtItsEnd()
+        {
+            string output = Fmt.Run("CREATE OR REPLACE PACKAGE BODY pk AS\n  FUNCTION f1 RETURN NUMBER IS\n  BEGIN\n    RETURN 1;\n  END;\nEND pk;\n/\nSELECT a FROM t;\n", "SRCE_DB=Oracle");
+            Assert.Equal(new[] { "END;", "END pk;", "/", "SELECT" }, Fmt.Lines(output).SkipWhile(l => l.Trim() != "END;").Take(4));
+        }
+
         [Fact]
         public void MergeWhenClausesAlignWithEachOther()
         {

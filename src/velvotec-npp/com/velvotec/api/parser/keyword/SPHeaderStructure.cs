@@ -471,7 +471,7 @@ namespace com.velvotec.api.parser.keyword
 					 return;
 				 }
 
-				 if (SPHeaderStructure.currentStartBlockToken.isAlso(KN.CREATE_FUNCTION))
+				 if (SPHeaderStructure.currentStartBlockToken.isAlso(KN.CREATE_FUNCTION, KN.FUNCTION_HEADER))
 				 {
 					 if (!SPHeaderStructure.beginFound)
 					 {
