@@ -284,6 +284,9 @@ namespace TellaLin.Tests
                 Assert.NotEqual(TokenColorGroup.DEFAULT_04, colour(kw));
             Assert.Equal(TokenColorGroup.GROUPLITERAL_07, colour("'Müller'"));
             Assert.Equal(TokenColorGroup.DEFAULT_04, colour("name"));
+            // a comment that ends the input keeps one colour to its end
+            NppTokenList trailing = new OutputSQLNpp(Fmt.Formatter("select a from t /* c */").getTokenlist()).getFormattedSQLinNppTokenList();
+            Assert.Equal(trailing.First(t => t.getText() == "/*").getColor(), trailing.First(t => t.getText() == "*/").getColor());
         }
 
         // Job 7

@@ -693,9 +693,12 @@ namespace com.velvotec.api.parser
                             token.roleToken.setEndParaComment(true);
                         }
                     }
-                    if (token.isLastToken())
+                    if (token.isLastToken() && token.roleToken.isInLineComment())
                     {
                         token.roleToken.setEndLineComment();
+                    }
+                    if (token.isLastToken() && token.roleToken.isInParaComment())
+                    {
                         token.roleToken.setEndParaComment(true);
                     }
                 }
