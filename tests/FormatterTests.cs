@@ -390,6 +390,14 @@ namespace TellaLin.Tests
         }
 
         [Fact]
+        public void HyperSqlEndIfStandsAtItsIf()
+        {
+            string output = Fmt.Run("CREATE PROCEDURE p(IN a INT) MODIFIES SQL DATA BEGIN ATOMIC\n  IF a > 1 THEN\n    SET a = 2;\n  END IF;\n  SET a = 3;\nEND", "SRCE_DB=HyperSQL");
+            Assert.Equal(Fmt.Indent(Fmt.Line(output, "IF a")), Fmt.Indent(Fmt.Line(output, "END IF;")));
+            Assert.Equal(Fmt.Indent(Fmt.Line(output, "IF a")), Fmt.Indent(Fmt.Line(output, "SET a = 3;")));
+        }
+
+        [Fact]
         public void MergeWhenClausesAlignWithEachOther()
         {
             string[] whens = Fmt.Lines(Fmt.Run(Fmt.Util("pSQLMerge"))).Where(l => l.TrimStart().StartsWith("WHEN")).ToArray();

@@ -238,6 +238,7 @@ namespace com.velvotec.api.parser.keyword
                 tempRexList.addStructTemporaryRegex("then$", KN.THEN);
                 tempRexList.addStructTemporaryRegex("else$", KN.ELSE_IF);
                 tempRexList.addStructTemporaryRegex(";$", KN.SEMICOLON);
+                tempRexList.addStructTemporaryRegex("end if$", KN.END_IF);
             }
 
             protected internal override void checkLoop()
