@@ -196,6 +196,12 @@ namespace TellaLin.Tests
             Assert.Contains("'It''s'", cased);
         }
 
+        [Fact]
+        public void Job4_TeradataReservedWordResultIsCased()
+        {
+            Assert.Contains("        RESULT", Fmt.Lines(Fmt.Run("select result from t", "SRCE_DB=Teradata", "CASE_KEYWORDS=UPPER")));
+        }
+
         [Theory]
         [InlineData("WHSP_COMMA=NONE", "f(a,b , c)", "t.id=u.id")]
         [InlineData("WHSP_COMMA=NOAROUND", "f(a,b,c)", "t.id=u.id")]
