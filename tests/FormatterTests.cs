@@ -257,6 +257,14 @@ namespace TellaLin.Tests
             Assert.Contains("                primary key (a)", Fmt.Lines(output));
         }
 
+        // a BigQuery function keeps its brackets when the page width breaks the line
+        [Fact]
+        public void Job4_PageWidthKeepsBigQueryFunctionWithItsBrackets()
+        {
+            string output = Fmt.Run("select a from t where x = 1 and created_at_some_long_column_name > current_timestamp('America/Los_Angeles')", "SRCE_DB=BigQuery", "LB_PAGEWIDTH=80");
+            Assert.Contains("        current_timestamp('America/Los_Angeles')", Fmt.Lines(output));
+        }
+
         // Job 5
         [Fact]
         public void Job5_StringCodeLanguageWrapsEveryLine()

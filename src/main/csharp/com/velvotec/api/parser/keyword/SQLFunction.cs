@@ -337,7 +337,7 @@ namespace com.velvotec.api.parser.keyword
 				stringList.getStringList().AddRange(new List<string>()
 					{
 						"current_date",
-						"current_Timestamp",
+						"current_timestamp",
 						"substring",
 					}
 				);
