@@ -344,7 +344,7 @@ namespace com.velvotec.api.parser
                 while (ready == false)
                 {
                     Token nextToken = actToken.getNextNonEmpty();
-                    if ((object)nextToken == (object)tokenlist.getZero().t0) { return; }
+                    if (nextToken == tokenlist.getZero().t0) { return; }
                     if (nextToken.isAdjacent() && (checkConcat(nextToken, actToken)))
                     {
                         if (nextToken.roleToken.isInBlock())

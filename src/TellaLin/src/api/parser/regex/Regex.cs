@@ -97,7 +97,7 @@ namespace com.velvotec.api.parser.regex
             else
             {
                 String[] split = StringHelper.Split(regexFromDict, " ", true);
-                setNbrofTokensForMatching((short)split.Length);
+                setNbrofTokensForMatching(split.Length);
                 setFirstStringToTest(split[0]);
             }
 

@@ -203,7 +203,7 @@ public class SPStatement
     {
         protected internal PostgreSQL()
         {
-            ((List<string>)stringList.getStringList()).AddRange( new List<string>() {
+            stringList.getStringList().AddRange( new List<string>() {
                 "commit" ,"exit" ,"rollback"
             });
 
@@ -375,7 +375,7 @@ public class SPStatement
                     VARIABLE
                     WHENEVER
              */
-            ((List<string>)stringList.getStringList()).AddRange( new List<string>() {
+            stringList.getStringList().AddRange( new List<string>() {
                 "accept", "append", "archive", "attribute", "break", "btitle", "change", "clear", "commit", "column", "compute", "connect", "copy", "define", "del", "describe", "disconnect", "edit", "execute", "exit", "get", "help", "host", "input", "list", "password", "pause", "print", "prompt", "quit", "recover", "remark", "repfooter", "repheader", "rollback", "run", "save", "show", "shutdown", "spool", "start", "startup", "store", "timing", "ttitle", "undefine", "variable", "whenever"
             });
 

@@ -484,7 +484,7 @@ namespace com.velvotec.api.parser.keyword
 						 SPHeaderStructure.asFound = StructureHelper.checkIn(KG.SP_HEADER_STRUCTURE, KN.AS, MatchAction.ma_1_1_n_1);
 					 }
 
-					 StructureHelper.checkIn(KG.SP_HEADER_STRUCTURE, KN.RETURN, (MatchAction)null, 1);
+					 StructureHelper.checkIn(KG.SP_HEADER_STRUCTURE, KN.RETURN, null, 1);
 
 					 StructureHelper.checkIn(KG.SP_HEADER_STRUCTURE, KN.EXCEPTION, MatchAction.ma_1_1_n_1);
 					 StructureHelper.checkIn(KG.SP_HEADER_STRUCTURE, KN.WHEN, KN.WHEN_EXCEPTION, MatchAction.ma_1_n_n_1, 1);
@@ -560,7 +560,7 @@ namespace com.velvotec.api.parser.keyword
 						 SPHeaderStructure.asFound = StructureHelper.checkIn(KG.SP_HEADER_STRUCTURE, KN.AS, MatchAction.ma_1_1_n_1);
 					 }
 
-					 StructureHelper.checkIn(KG.SP_HEADER_STRUCTURE, KN.RETURN, (MatchAction)null, 1);
+					 StructureHelper.checkIn(KG.SP_HEADER_STRUCTURE, KN.RETURN, null, 1);
 
 					 StructureHelper.checkIn(KG.SP_HEADER_STRUCTURE, KN.EXCEPTION, MatchAction.ma_1_1_n_1);
 
@@ -635,7 +635,7 @@ namespace com.velvotec.api.parser.keyword
 						 SPHeaderStructure.asFound = StructureHelper.checkIn(KG.SP_HEADER_STRUCTURE, KN.AS, MatchAction.ma_1_1_n_1);
 					 }
 
-					 StructureHelper.checkIn(KG.SP_HEADER_STRUCTURE, KN.RETURN, (MatchAction)null, 1);
+					 StructureHelper.checkIn(KG.SP_HEADER_STRUCTURE, KN.RETURN, null, 1);
 
 					 StructureHelper.checkIn(KG.SP_HEADER_STRUCTURE, KN.EXCEPTION, MatchAction.ma_1_1_n_1);
 
@@ -683,7 +683,7 @@ namespace com.velvotec.api.parser.keyword
 
 				 if (SPHeaderStructure.currentStartBlockToken.isAlso(KN.CREATE_FUNCTION))
 				 {
-					 StructureHelper.checkIn(KG.SP_HEADER_STRUCTURE, KN.SPHEADERSTRUCT, (MatchAction)null, 1);
+					 StructureHelper.checkIn(KG.SP_HEADER_STRUCTURE, KN.SPHEADERSTRUCT, null, 1);
 
 					 StructureHelper.checkEnd(KG.SP_HEADER_STRUCTURE, KN.FUNCTION_END);
 
