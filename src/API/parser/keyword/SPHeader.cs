@@ -1,4 +1,3 @@
-using System;
 using com.velvotec.api.enums;
 using com.velvotec.api.options;
 using com.velvotec.api.tokens.token;
@@ -118,24 +117,15 @@ namespace com.velvotec.api.parser.keyword
                 rexList.add("create +function +(\\S+)", KN.CREATE_FUNCTION, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
                 rexList.add("create +or +replace +function +(\\S+)", KN.CREATE_FUNCTION, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
                 rexList.add("alter +(?:func|function) +(\\S+)", KN.ALTER_FUNCTION, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
-                String st = "create +type +(\\S+)";
-                rexList.add(st, KN.CREATE_TYPE, 1, 1, null, null, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
-                st = "create +or +replace +type +(\\S+)";
-                rexList.add(st, KN.CREATE_TYPE, 1, 1, null, null, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
-                st = "create +package +(\\S+)";
-                rexList.add(st, KN.CREATE_PACKAGE, 1, 0, -1, null, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
-                st = "create +package +body +(\\S+)";
-                rexList.add(st, KN.CREATE_PACKAGE, 1, 0, -1, null, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
-                st = "create +or +replace +package +(\\S+)";
-                rexList.add(st, KN.CREATE_PACKAGE, 1, 0, -1, null, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
-                st = "create +or +replace +package +(body +)?(\\S+)";
-                rexList.add(st, KN.CREATE_PACKAGE, 1, 0, -1, null, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
-                st = "(proc|procedure) +(\\S+)";
-                rexList.add(st, KN.PROCEDURE_HEADER, 1, 1, null, null, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
-                st = "function +(\\S+)";
-                rexList.add(st, KN.FUNCTION_HEADER, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
-                st = "create +(or +replace +)?package +(\\S+)";
-                rexList.add(st, KN.CREATE_PACKAGE, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
+                rexList.add("create +type +(\\S+)", KN.CREATE_TYPE, 1, 1, null, null, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
+                rexList.add("create +or +replace +type +(\\S+)", KN.CREATE_TYPE, 1, 1, null, null, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
+                rexList.add("create +package +(\\S+)", KN.CREATE_PACKAGE, 1, 0, -1, null, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
+                rexList.add("create +package +body +(\\S+)", KN.CREATE_PACKAGE, 1, 0, -1, null, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
+                rexList.add("create +or +replace +package +(\\S+)", KN.CREATE_PACKAGE, 1, 0, -1, null, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
+                rexList.add("create +or +replace +package +(body +)?(\\S+)", KN.CREATE_PACKAGE, 1, 0, -1, null, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
+                rexList.add("(proc|procedure) +(\\S+)", KN.PROCEDURE_HEADER, 1, 1, null, null, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
+                rexList.add("function +(\\S+)", KN.FUNCTION_HEADER, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
+                rexList.add("create +(or +replace +)?package +(\\S+)", KN.CREATE_PACKAGE, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
             }
         }
 
@@ -186,24 +176,15 @@ namespace com.velvotec.api.parser.keyword
         {
             protected internal Informix()
             {
-                String st = "alter +procedure +(\\S+)";
-                rexList.add(st, KN.ALTER_PROCEDURE);
-                st = "alter +(func|function) +(\\S+)";
-                rexList.add(st, KN.ALTER_FUNCTION);
-                st = "create +(or +replace +)?(dba +)?procedure +(if +not +exists +)?(\\S+)";
-                rexList.add(st, KN.CREATE_PROCEDURE, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
-                st = "create +(or +replace +)?type +(\\S+) +as +object";
-                rexList.add(st, KN.CREATE_TYPE, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
-                st = "create +(or +replace +)?function +(\\S+)";
-                rexList.add(st, KN.CREATE_FUNCTION, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
-                st = "create +(or +replace +)?package +(\\S+)";
-                rexList.add(st, KN.CREATE_PACKAGE, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
-                st = "drop +procedure +(\\S+)";
-                rexList.add(st, KN.UNDEF);
-                st = "drop +(func|function) +(\\S+)";
-                rexList.add(st, KN.UNDEF);
-                st = "type +(\\S+) +is +record";
-                rexList.add(st, KN.TYPE, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
+                rexList.add("alter +procedure +(\\S+)", KN.ALTER_PROCEDURE);
+                rexList.add("alter +(func|function) +(\\S+)", KN.ALTER_FUNCTION);
+                rexList.add("create +(or +replace +)?(dba +)?procedure +(if +not +exists +)?(\\S+)", KN.CREATE_PROCEDURE, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
+                rexList.add("create +(or +replace +)?type +(\\S+) +as +object", KN.CREATE_TYPE, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
+                rexList.add("create +(or +replace +)?function +(\\S+)", KN.CREATE_FUNCTION, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
+                rexList.add("create +(or +replace +)?package +(\\S+)", KN.CREATE_PACKAGE, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
+                rexList.add("drop +procedure +(\\S+)", KN.UNDEF);
+                rexList.add("drop +(func|function) +(\\S+)", KN.UNDEF);
+                rexList.add("type +(\\S+) +is +record", KN.TYPE, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
             }
         }
 

@@ -1,4 +1,3 @@
-using System;
 using com.velvotec.api.enums;
 using com.velvotec.api.parser.regex;
 using com.velvotec.api.tokens.token;
@@ -182,9 +181,7 @@ namespace com.velvotec.api.parser.keyword
 		{
 			protected internal SQLServer()
 			{
-				String re1 = "select +(?:distinct +)?top *(?:\\( *)?([^)\\s]+) *(?:\\) *)?(?:percent *)?(?:with ties)?";
-
-                rexList.add(re1, KN.SELECT);
+                rexList.add("select +(?:distinct +)?top *(?:\\( *)?([^)\\s]+) *(?:\\) *)?(?:percent *)?(?:with ties)?", KN.SELECT);
 
                 rexList.add("bulk +insert +(\\S+)", KN.INSERT);
                 rexList.add("left +(?:loop|hash|merge|remote) +join", KG.SQL_STRUCTURE, KN.JOIN, 1, 0, 0, 1);

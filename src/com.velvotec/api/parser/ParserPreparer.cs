@@ -52,11 +52,9 @@ namespace com.velvotec.api.parser
                         Token lastbr = firstbr.getLastNoComment();
                         if (lastbr.eq("("))
                         {
-                            Token lastbrc = lastbr;
-                            Token nextbr = tknAfter;
-                            firstbr.spa.setNbrOfBlanksMax(lastbrc.spa.getTotalNbrOfBlanks());
-                            lastbrc.setToNull();
-                            nextbr.setToNull();
+                            firstbr.spa.setNbrOfBlanksMax(lastbr.spa.getTotalNbrOfBlanks());
+                            lastbr.setToNull();
+                            tknAfter.setToNull();
                             tokenlist.increaseNbrOfBracketsRemoved();
                             newIteration = true;
                         }
@@ -236,7 +234,6 @@ namespace com.velvotec.api.parser
             while (tokenlist.hasMoreTokens())
             {
                 Token tokenNow = tokenlist.getNextAfterHasMore();
-                Token tokenLast = tokenNow.getLastNonEmpty();
                 Token tokenNext = tokenNow.getNextNonEmpty();
                 Token tokenLater = tokenlist.getNextNonEmpty(tokenNow, 2);
                 if ((tokenlist.areNextTokensAdjacent(tokenNow, 2))
@@ -476,18 +473,14 @@ namespace com.velvotec.api.parser
                 return;
             }
             //try ... -123 not for ab - 123 !, = ... +123 not for ab + 123
-            Regex actRex = rexSignedNegativeInteger;
-            actRex.setConcatMode(ConcatMode.FIX_TOKENNBR_WITH_THEIRBLANKS);
-            MatchResult mres1 = actRex.match(token);
-            if (mres1 != null)
+            rexSignedNegativeInteger.setConcatMode(ConcatMode.FIX_TOKENNBR_WITH_THEIRBLANKS);
+            if (rexSignedNegativeInteger.match(token) != null)
             {
                 tokenlist.concat(token, 2, ConcatMode.FIX_TOKENNBR_WITHOUT_BLANKS);
                 return;
             }
-            actRex = rexSignedPositiveInteger;
-            actRex.setConcatMode(ConcatMode.FIX_TOKENNBR_WITH_THEIRBLANKS);
-            MatchResult mres2 = actRex.match(token);
-            if (mres2 != null)
+            rexSignedPositiveInteger.setConcatMode(ConcatMode.FIX_TOKENNBR_WITH_THEIRBLANKS);
+            if (rexSignedPositiveInteger.match(token) != null)
             {
                 tokenlist.concat(token, 2, ConcatMode.FIX_TOKENNBR_WITHOUT_BLANKS);
                 return;
@@ -498,10 +491,8 @@ namespace com.velvotec.api.parser
             }
 
             //COUNT(*)
-            actRex = rexSelectCount;
-            actRex.setConcatMode(ConcatMode.FIX_TOKENNBR_WITHOUT_BLANKS);
-            MatchResult mres3 = actRex.match(token);
-            if (mres3 != null)
+            rexSelectCount.setConcatMode(ConcatMode.FIX_TOKENNBR_WITHOUT_BLANKS);
+            if (rexSelectCount.match(token) != null)
             {
                 tokenlist.concat(token, 3, ConcatMode.FIX_TOKENNBR_WITHOUT_BLANKS);
                 return;
@@ -510,8 +501,7 @@ namespace com.velvotec.api.parser
             {
                 Regex rexPlus = new Regex(KG.NONE, KN.UNDEF, @"\(\+\)").setFirstStringToTest("(").setNbrofTokensForMatching(3);
                 rexPlus.setConcatMode(ConcatMode.FIX_TOKENNBR_WITHOUT_BLANKS);
-                MatchResult mres4 = rexPlus.match(token);
-                if (mres4 != null)
+                if (rexPlus.match(token) != null)
                 {
                     tokenlist.concat(token, 3, ConcatMode.FIX_TOKENNBR_WITHOUT_BLANKS);
                     return;
@@ -564,7 +554,6 @@ namespace com.velvotec.api.parser
 
         private static void determineFrozenZoneForParaComment(Token token)
         {
-            Token tokenLast = token.getLastNonEmpty();
             if (gui.istnot(Option.IND_PARACOMMENT) && (gui.istnot(Option.LBB_BLOCKCOMMENT)))
             {
                 if (token.roleToken.isInParaComment())

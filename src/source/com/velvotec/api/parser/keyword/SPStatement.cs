@@ -115,13 +115,9 @@ public class SPStatement
             return;
         }
 
-        bool stmtToken = rexList.match(token);
-        if (!(stmtToken))
+        if (!rexList.match(token))
         {
             stringList.match(token);
-        }
-        if (!(stmtToken))
-        {
             parser.parseContext(token);
         }
     }

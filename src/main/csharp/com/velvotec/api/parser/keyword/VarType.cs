@@ -325,10 +325,9 @@ namespace com.velvotec.api.parser.keyword
 		{
 
 			// Loop the Sorted list to catch the KEYWORD ASAP
-			bool ret = rexList.match(token);
-			if(!ret)
+			if(!rexList.match(token))
 			{
-				ret = stringList.match(token);
+				stringList.match(token);
 			}
 		}
 
