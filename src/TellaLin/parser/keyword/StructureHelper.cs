@@ -158,7 +158,7 @@ namespace com.velvotec.api.parser.keyword
 
         protected internal static bool checkKNInStructureSetAlignToken(KG kg, KN knOld, int incr)
         {
-            return checkIn(kg, knOld, knOld, new MatchAction(new RegexAction[1]), incr);
+            return checkIn(kg, knOld, knOld, new MatchAction(), incr);
         }
 
         protected internal static bool checkEnd(KG kwg, KN knOld)

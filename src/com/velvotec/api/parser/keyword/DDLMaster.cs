@@ -62,7 +62,7 @@ namespace com.velvotec.api.parser.keyword
 			rexList.add("create +or +replace +temp(?:orary)? +table +(\\S+)", KN.CREATE_TABLE);
 			rexList.add("create +temp(?:orary)? +table +if +not +exists +(\\S+)", KN.CREATE_TABLE);
 			rexList.add("create +table +if +not +exists +(\\S+)", KN.CREATE_TABLE);
-			rexList.add("alter +table +(\\S+)", KN.ALTER_TABLE, 1, 1, null, 1, new RegexAction[1]);
+			rexList.add("alter +table +(\\S+)", KN.ALTER_TABLE, 1, 1, null, 1);
 
 			rexList.add("create +sequence +(\\S+)", KN.UNDEF);
 			rexList.add("create +or +replace +sequence +(\\S+)", KN.UNDEF);

@@ -407,7 +407,7 @@ namespace com.velvotec.api.parser.keyword
             {
                 return false;
             }
-            if (token.isAlso(default(KG)))
+            if (token.isAlso(KG.SQL_MASTER))
             {
                 return false;
             }

@@ -108,7 +108,7 @@ namespace com.velvotec.api.parser.keyword
                 return false;
             }
             token.key.addMatchedKeyword(KG.RESERVED_WORD, KN.IF);
-            if (token.getLastNoComment().eqLc("select", "when", "and", "or", "not", ",", "(", "=", ",", "<>", "<", ">", "<=", ">=", "+", "-", "*", "/", "||", "%"))
+            if (token.getLastNoComment().eqLc("select", "when", "and", "or", "not", ",", "(", "=", "<>", "<", ">", "<=", ">=", "+", "-", "*", "/", "||", "%"))
             {
                 return false;
             }
