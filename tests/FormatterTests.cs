@@ -317,6 +317,8 @@ namespace TellaLin.Tests
                     Assert.Contains(": " + i++ + " : " + tok + " :", trace);
                 Assert.Contains("InputSQL.extractSQL", trace);
                 Assert.Contains("RulesIndention.applyFinal", trace);
+                // WHERE's rule: line break before and after, indent after (lbB:lbA:indB:indA)
+                Assert.Matches(@"\*\*\* \d+ \*\*\* 1:1:0:1 +MatchedKeyword\.setMatchActions", trace);
             }
             finally
             {

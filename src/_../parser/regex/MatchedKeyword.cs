@@ -49,7 +49,7 @@ namespace com.velvotec.api.parser.regex
                 this.matchActions = ma;
                 if (TokenDebug.isDebug())
                 {
-                    getToken().dbg.addStack((matchActions.getLbB() == null ? 0 : matchActions.getLbB()) + ":" + (matchActions.getIndA() == null ? 0 : matchActions.getIndA()) + ":" + (matchActions.getIndB() == null ? 0 : matchActions.getIndB()) + ":" + (matchActions.getIndB() == null ? 0 : matchActions.getIndB()));
+                    getToken().dbg.addStack((matchActions.getLbB() == null ? 0 : matchActions.getLbB()) + ":" + (matchActions.getLbA() == null ? 0 : matchActions.getLbA()) + ":" + (matchActions.getIndB() == null ? 0 : matchActions.getIndB()) + ":" + (matchActions.getIndA() == null ? 0 : matchActions.getIndA()));
                 }
             }
         }
@@ -64,7 +64,7 @@ namespace com.velvotec.api.parser.regex
             this.matchActions.setActions(values);
             if (TokenDebug.isDebug())
             {
-                getToken().dbg.addStack((lbB == null ? 0 : lbB) + ":" + (indA == null ? 0 : indA) + ":" + (indB == null ? 0 : indB) + ":" + (indB == null ? 0 : indB));
+                getToken().dbg.addStack((lbB == null ? 0 : lbB) + ":" + (lbA == null ? 0 : lbA) + ":" + (indB == null ? 0 : indB) + ":" + (indA == null ? 0 : indA));
             }
         }
 
