@@ -17,7 +17,7 @@ namespace com.velvotec.api.parser.keyword
         protected internal static MatchRulesRegex rexListMerge = new MatchRulesRegex(KWG);
 
         private static DB saveCurrentDB = null;
-        private static com.velvotec.api.tokens.token.Token structKeyowrdToken = null;
+        private static com.velvotec.api.tokens.token.Token structKeywordToken = null;
 
         private static SQLStructure parser;
 
@@ -195,11 +195,11 @@ namespace com.velvotec.api.parser.keyword
                 com.velvotec.api.tokens.SQL sql = token.getSQL();
                 if (token.roleToken.isInTokenGroupNotFirst())
                 {
-                    com.velvotec.api.tokens.token.Token first = token.getLastNonEmpty();
-                    if (first.roleStruct.isInStructure(kn))
+                    com.velvotec.api.tokens.token.Token previous = token.getLastNonEmpty();
+                    if (previous.roleStruct.isInStructure(kn))
                     {
-                        token.roleStruct.setInStructure(kn, structKeyowrdToken);
-                        if (first.roleStruct.isSameBrLvlAsMasterKeyword())
+                        token.roleStruct.setInStructure(kn, structKeywordToken);
+                        if (previous.roleStruct.isSameBrLvlAsMasterKeyword())
                         {
                             token.roleStruct.setSameBrLvlAsMasterKeyword();
                         }
@@ -209,7 +209,7 @@ namespace com.velvotec.api.parser.keyword
                 {
                     if (sql.now.isInStructure())
                     {
-                        token.roleStruct.setInStructure(kn, structKeyowrdToken);
+                        token.roleStruct.setInStructure(kn, structKeywordToken);
                         if (token.getBracketLevel() == sql.getMasterKeyword().getBracketLevel())
                         {
                             token.roleStruct.setSameBrLvlAsMasterKeyword();
@@ -217,7 +217,7 @@ namespace com.velvotec.api.parser.keyword
                     }
                     if (!sql.now.isInStructure() && token.isAlso(kn))
                     {
-                        structKeyowrdToken = token;
+                        structKeywordToken = token;
                         token.roleStruct.setStartStructure(kn);
                         sql.now.setInStructure(token, kn, true);
                         if (token.getBracketLevel() == sql.getMasterKeyword().getBracketLevel())
@@ -227,7 +227,7 @@ namespace com.velvotec.api.parser.keyword
                     }
                     if (!token.roleToken.isInComment())
                     {
-                        parseEndStructure(sql, token, kn, structKeyowrdToken);
+                        parseEndStructure(sql, token, kn, structKeywordToken);
                     }
                 }
             }
@@ -320,9 +320,9 @@ namespace com.velvotec.api.parser.keyword
                 KN kn = token.roleStruct.getStructKN();
                 if (token.isAlso(KN.AND_OR_CASE))  // CIS 
                 {
-                    com.velvotec.api.tokens.token.Token structKeyowrdToken = token.roleStruct.getstructKeywordToken();
+                    com.velvotec.api.tokens.token.Token structKeywordToken = token.roleStruct.getstructKeywordToken();
                     com.velvotec.api.tokens.token.Token alignToken = token.key.getAlignToken();
-                    if (structKeyowrdToken.getIndex() > alignToken.getIndex()) // is also a condition above the align keyword is needed
+                    if (structKeywordToken.getIndex() > alignToken.getIndex()) // is also a condition above the align keyword is needed
                     {
                         switch (kn)
                         {
