@@ -165,7 +165,7 @@ namespace com.velvotec.api
             //Beautifier init() Last-Space-Extension initialisiert
             Beautifier.init(tokenlist);
 
-            ParserPreparer.concatenateDecimaNumber();
+            ParserPreparer.concatenateDecimalNumber();
 
             if (gui.ist(Option.LB_ONELINESQL))
             {

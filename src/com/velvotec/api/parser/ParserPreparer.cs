@@ -289,7 +289,7 @@ namespace com.velvotec.api.parser
         ///<summary>
         /// concatenate decimal number with decimal comma
         ///</summary>
-        public static void concatenateDecimaNumber()
+        public static void concatenateDecimalNumber()
         {
             if (gui.ist(Option.GEN_DECIMALPOINT_IS_COMMA) == false) { return; }
             tokenlist.resetLoopIndex();

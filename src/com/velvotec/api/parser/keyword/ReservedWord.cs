@@ -389,8 +389,8 @@ namespace com.velvotec.api.parser.keyword
     {
       protected internal MSAccess()
       {
-        string recognitionWhereSQLIDNbrIs = "#[0-9]+.[0-9]+.[0-9]+#";
-        Regex rx = new Regex(KG.RESERVED_WORD, KN.UNDEF, recognitionWhereSQLIDNbrIs).setNbrofTokensForMatching(5).setFirstStringToTest("#").setActionFirstString(RegexFirstStringAction.ENDSWITH);
+        string dateLiteral = "#[0-9]+.[0-9]+.[0-9]+#";
+        Regex rx = new Regex(KG.RESERVED_WORD, KN.UNDEF, dateLiteral).setNbrofTokensForMatching(5).setFirstStringToTest("#").setActionFirstString(RegexFirstStringAction.ENDSWITH);
         rexList.add(rx);
       }
     }

@@ -714,9 +714,9 @@ namespace com.velvotec.api.parser.keyword
 			 {
 				 base.checkSPHeaderStructure();
 
-				 Token t1n = SPHeaderStructure.token.getNextNonEmpty();
+				 Token next = SPHeaderStructure.token.getNextNonEmpty();
 
-				 if (SPHeaderStructure.token.eq(KN.BEGIN, KN.END) && t1n.eq("("))
+				 if (SPHeaderStructure.token.eq(KN.BEGIN, KN.END) && next.eq("("))
 				 { //BEGIN/END in SQL query
 					 return;
 				 }

@@ -142,7 +142,7 @@ public class SPStatement
                 }
                 else if (token.eq(KG.SP_STMT_STARTER))
                 {
-                    if (!parser.parse2ndPAssSETisSQL(sqlStack, token))
+                    if (!parser.parse2ndPassSETisSQL(sqlStack, token))
                     {
                         sqlStack.Clear();
                     }
@@ -151,7 +151,7 @@ public class SPStatement
         }
     }
 
-    protected internal virtual bool parse2ndPAssSETisSQL(IList<Token> sqlStack, Token token)
+    protected internal virtual bool parse2ndPassSETisSQL(IList<Token> sqlStack, Token token)
     {
         return false;
     }
@@ -263,7 +263,7 @@ public class SPStatement
             rexList.add("for +(\\S+) +in$", KN.FOR);
         }
 
-        protected internal override bool parse2ndPAssSETisSQL(IList<Token> sqlStack, Token token)
+        protected internal override bool parse2ndPassSETisSQL(IList<Token> sqlStack, Token token)
         {
             return SPStatement.parseSETisSQL(sqlStack, token);
         }
@@ -308,7 +308,7 @@ public class SPStatement
             rexList.add("drop +function +(\\S+)");
         }
 
-        protected internal override bool parse2ndPAssSETisSQL(IList<Token> sqlStack, Token token)
+        protected internal override bool parse2ndPassSETisSQL(IList<Token> sqlStack, Token token)
         {
             return SPStatement.parseSETisSQL(sqlStack, token);
         }
@@ -454,7 +454,7 @@ public class SPStatement
 
         }
 
-        protected internal override bool parse2ndPAssSETisSQL(IList<Token> sqlStack, Token token)
+        protected internal override bool parse2ndPassSETisSQL(IList<Token> sqlStack, Token token)
         {
             return SPStatement.parseSETisSQL(sqlStack, token);
         }
@@ -524,7 +524,7 @@ public class SPStatement
             rexList.add("savepoint$");
         }
 
-        protected internal override bool parse2ndPAssSETisSQL(IList<Token> sqlStack, Token token)
+        protected internal override bool parse2ndPassSETisSQL(IList<Token> sqlStack, Token token)
         {
             return SPStatement.parseSETisSQL(sqlStack, token);
         }
@@ -559,7 +559,7 @@ public class SPStatement
             rexList.add("print$");
         }
 
-        protected internal override bool parse2ndPAssSETisSQL(IList<Token> sqlStack, Token token)
+        protected internal override bool parse2ndPassSETisSQL(IList<Token> sqlStack, Token token)
         {
             return SPStatement.parseSETisSQL(sqlStack, token);
         }
@@ -596,7 +596,7 @@ public class SPStatement
             rexList.add("return$");
         }
 
-        protected internal override bool parse2ndPAssSETisSQL(IList<Token> sqlStack, Token token)
+        protected internal override bool parse2ndPassSETisSQL(IList<Token> sqlStack, Token token)
         {
             return SPStatement.parseSETisSQL(sqlStack, token);
         }
