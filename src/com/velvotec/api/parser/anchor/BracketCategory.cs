@@ -58,8 +58,8 @@ namespace com.velvotec.api.parser.anchor
 			while (tokenlist.hasMoreTokens())
 			{
 				Token t = tokenlist.getNextAfterHasMore(values);
-				Bracket cS = t.getBracket();
-				if (cS.getIndex() == 0)
+				Bracket bracket = t.getBracket();
+				if (bracket.getIndex() == 0)
 				{
 					continue;
 				}
@@ -68,10 +68,10 @@ namespace com.velvotec.api.parser.anchor
 				{
 					if (t.getLastNoComment().eq("("))
 					{
-						cS.setSurroundsSQL(true);
-						cS.setSurroundsCommaList(true);
-						cS.setPrimaryIndentToCursor(gui.ist(Option.ALI_SELECT2BRACKET));
-						cS.setPrimaryIndentIncreaseAfter(gui.ist(Option.IND_AFT_SELECTBR));
+						bracket.setSurroundsSQL(true);
+						bracket.setSurroundsCommaList(true);
+						bracket.setPrimaryIndentToCursor(gui.ist(Option.ALI_SELECT2BRACKET));
+						bracket.setPrimaryIndentIncreaseAfter(gui.ist(Option.IND_AFT_SELECTBR));
 						t.key.setSurroundedByBracket(true);
 					}
 				}
@@ -142,40 +142,40 @@ namespace com.velvotec.api.parser.anchor
 			while (tokenlist.hasMoreTokens())
 			{
 				Token t = tokenlist.getNextAfterHasMore(skipValues);
-				MatchAction m = t.key.getMatchedKeywordActions();
-				if (m == null)
+				MatchAction matchAction = t.key.getMatchedKeywordActions();
+				if (matchAction == null)
 				{
 					continue;
 				}
-				if (m.getActions().Contains(RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST))
+				if (matchAction.getActions().Contains(RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST))
 				{
-					Bracket c = tokenlist.getNextBracketInSameStmt(t);
-					if (c.getIndex() == 0 || c.getStartToken().getLastNoComment().isAlso(KG.VAR_TYPE))
+					Bracket bracket = tokenlist.getNextBracketInSameStmt(t);
+					if (bracket.getIndex() == 0 || bracket.getStartToken().getLastNoComment().isAlso(KG.VAR_TYPE))
 					{
 						continue;
 					}
-                    c.setSurroundsSPParms(true);
-                    c.setSurroundsCommaList(true);
-                    c.setPrimaryIndentIncreaseBefore(true);
-                    c.setPrimaryIndentIncreaseAfter(true);
-                    if (c.getNbrCommas() > 0)
+                    bracket.setSurroundsSPParms(true);
+                    bracket.setSurroundsCommaList(true);
+                    bracket.setPrimaryIndentIncreaseBefore(true);
+                    bracket.setPrimaryIndentIncreaseAfter(true);
+                    if (bracket.getNbrCommas() > 0)
                     {
-                        c.setLB(true, true);
+                        bracket.setLB(true, true);
                     }
                 }
-				if (m.getActions().Contains(RegexAction.NEXT_BR_IN_SAME_STMT_HAS_TOKEN_LIST))
+				if (matchAction.getActions().Contains(RegexAction.NEXT_BR_IN_SAME_STMT_HAS_TOKEN_LIST))
 				{
-					Bracket c = tokenlist.getNextBracketInSameStmt(t);
-					if (c.getIndex() == 0 || c.getStartToken().getLastNoComment().isAlso(KG.VAR_TYPE))
+					Bracket bracket = tokenlist.getNextBracketInSameStmt(t);
+					if (bracket.getIndex() == 0 || bracket.getStartToken().getLastNoComment().isAlso(KG.VAR_TYPE))
 					{
 						continue;
 					}
-                    c.setSurroundsCommaList(true);
-                    c.setPrimaryIndentIncreaseBefore(true);
-                    c.setPrimaryIndentIncreaseAfter(true);
-                    if (c.getNbrCommas() > 0)
+                    bracket.setSurroundsCommaList(true);
+                    bracket.setPrimaryIndentIncreaseBefore(true);
+                    bracket.setPrimaryIndentIncreaseAfter(true);
+                    if (bracket.getNbrCommas() > 0)
                     {
-                        c.setLB(true, true);
+                        bracket.setLB(true, true);
                     }
                 }
 			}
