@@ -413,6 +413,14 @@ namespace TellaLin.Tests
             Assert.Equal(Fmt.Indent(Fmt.Line(output, "IF a")), Fmt.Indent(Fmt.Line(output, "SET a = 3;")));
         }
 
+        // ALTER FUNCTION opens no block in PostgreSQL: the next statement stands at the left margin
+        [Fact]
+        public void PostgreSqlAlterFunctionOpensNoBlock()
+        {
+            string[] lines = Fmt.Lines(Fmt.Run("ALTER FUNCTION f(int) OWNER TO bob;\nSELECT a FROM t;\n", "SRCE_DB=PostgreSQL"));
+            Assert.Equal(new[] { "ALTER FUNCTION f(int) OWNER TO bob;", "SELECT" }, lines.Take(2));
+        }
+
         [Fact]
         public void MergeWhenClausesAlignWithEachOther()
         {

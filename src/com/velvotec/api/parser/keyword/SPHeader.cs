@@ -84,8 +84,6 @@ namespace com.velvotec.api.parser.keyword
                 rexList.add("create +function +(\\S+)", KN.CREATE_FUNCTION, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
                 rexList.add("create +or +replace +function +(\\S+)", KN.CREATE_FUNCTION, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
                 rexList.add("create +type +(\\S+)", KN.CREATE_TYPE, 1, 1, null, null, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
-                rexList.add("procedure +(\\S+)", KN.PROCEDURE_HEADER, 1, 1, null, null, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
-                rexList.add("function +(\\S+)", KN.FUNCTION_HEADER, RegexAction.NEXT_BR_IN_SAME_STMT_HAS_SP_PARMLIST);
             }
         }
 
