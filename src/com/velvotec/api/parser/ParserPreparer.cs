@@ -682,13 +682,16 @@ namespace com.velvotec.api.parser
                             token.roleToken.setEndParaComment(true);
                         }
                     }
-                    if (token.isLastToken() && token.roleToken.isInLineComment())
+                    if (token.isLastToken())
                     {
-                        token.roleToken.setEndLineComment();
-                    }
-                    if (token.isLastToken() && token.roleToken.isInParaComment())
-                    {
-                        token.roleToken.setEndParaComment(true);
+                        if (token.roleToken.isInLineComment())
+                        {
+                            token.roleToken.setEndLineComment();
+                        }
+                        if (token.roleToken.isInParaComment())
+                        {
+                            token.roleToken.setEndParaComment(true);
+                        }
                     }
                 }
             }
