@@ -265,6 +265,15 @@ namespace TellaLin.Tests
             Assert.Contains("        current_timestamp('America/Los_Angeles')", Fmt.Lines(output));
         }
 
+        // with tabs the initial indent stands once, inside the tab count
+        [Fact]
+        public void Job4_TabIndentCountsTheInitialIndentOnce()
+        {
+            string[] lines = Fmt.Lines(Fmt.Run("select a from t", "EDIT_USE_TABS_INDENT=True", "IND_INITIALVALUE=4"));
+            Assert.Equal("\tselect", lines[0]);
+            Assert.Equal("select", Fmt.Lines(Fmt.Run("select a from t", "IND_INITIALVALUE=4"))[0].Trim());
+        }
+
         // Job 5
         [Fact]
         public void Job5_StringCodeLanguageWrapsEveryLine()

@@ -91,7 +91,6 @@ namespace com.velvotec.api
         {
             int tabi = gui.getInt(Option.IND_INITIALVALUE);
             if (gui.ist(Option.IND_AUTO_1STLINE)) { tabi += tokenlist.getIndentSpaces1stLine(); }
-            exportString(blanks[Math.Min(MAXBLANKS, tabi)]);
 
             int npi = line.getPrimaryIndentTotal();
             int npi2 = npi + tabi;
@@ -105,6 +104,7 @@ namespace com.velvotec.api
             }
             else
             {
+                exportString(blanks[Math.Min(MAXBLANKS, tabi)]);
                 exportString(blanks[Math.Min(MAXBLANKS, npi)]);
             }
         }
