@@ -274,6 +274,14 @@ namespace TellaLin.Tests
             Assert.Equal("select", Fmt.Lines(Fmt.Run("select a from t", "IND_INITIALVALUE=4"))[0].Trim());
         }
 
+        // host variables become ?; an assignment := and a cast :: stay
+        [Fact]
+        public void Job4_HostVariableReplacementKeepsAssignmentsAndCasts()
+        {
+            string output = Fmt.Run("begin\n  x := :v;\n  select a::int into :h from t;\nend;", "SRCE_DB=PostgreSQL", "EDIT_REPL_HOSTVARIABLE=True");
+            Assert.Equal(Fmt.Tokens("begin x := ?; select a::int into ? from t; end;"), Fmt.Tokens(output));
+        }
+
         // Job 5
         [Fact]
         public void Job5_StringCodeLanguageWrapsEveryLine()

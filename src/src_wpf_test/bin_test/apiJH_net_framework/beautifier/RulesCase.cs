@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using com.velvotec.api.enums;
 using com.velvotec.api.enums.gui;
 using com.velvotec.api.options;
@@ -67,7 +68,7 @@ namespace com.velvotec.api.beautifier {
         token.replaceCharsInText("'", "''");
         token.getTokenlist().increaseNbrOfLiteralsReplaced();
       }
-      if (gui.ist(Option.EDIT_REPL_HOSTVARIABLE) && !token.roleToken.isInComment() && token.getText().StartsWith(":", StringComparison.Ordinal)) {
+      if (gui.ist(Option.EDIT_REPL_HOSTVARIABLE) && !token.roleToken.isInComment() && Regex.IsMatch(token.getText(), @"^:\w")) {
         token.getTokenlist().increaseNbrOfHostVariableReplaced();
         if (gui.ist(Option.COMMENTHOSTVARIABLE)) {
           token.setText("? /* " + token.getText() + " */");
