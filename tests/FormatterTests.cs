@@ -226,6 +226,8 @@ namespace TellaLin.Tests
             Assert.Single(lines);
             Assert.StartsWith("SELECT library.column1 , student.code from library inner join student on library.code = student.code", lines[0].TrimStart());
             Assert.Equal(Fmt.Tokens(sql), Fmt.Tokens(lines[0]));
+            // a statement after one that is not SQL is tidied too
+            Assert.EndsWith("; select b from u", Fmt.Run("declare @x int;\nselect   b\nfrom   u", "LB_ONELINESQL=True"));
         }
 
         [Fact]

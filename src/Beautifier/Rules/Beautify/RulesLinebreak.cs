@@ -40,7 +40,7 @@ public class RulesLinebreak
                 remove1LineSQLLinebreak(token);
                 if (token.roleStmt.isInSQL() == false)
                 {
-                    return;
+                    continue;
                 }
                 RulesSpaces.add1LineSQLSpace(token);
             }
