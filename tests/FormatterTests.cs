@@ -117,6 +117,14 @@ namespace TellaLin.Tests
             Assert.Contains("        account_nbr ,", lines);
         }
 
+        // a script whose output passes 32767 lines
+        [Fact]
+        public void Job1_LongScriptKeepsEveryLine()
+        {
+            string sql = string.Concat(Enumerable.Repeat("select a from t;\n", 8200));
+            Assert.Equal(4 * 8200, Fmt.Lines(Fmt.Run(sql)).Count(l => l.Trim().Length > 0));
+        }
+
         [Fact]
         public void Job1_SelectTopListsItsColumnsAsSelectDoes()
         {

@@ -18,9 +18,9 @@ namespace com.velvotec.api.tokens
 	{
 		private readonly IList<Line> listOfLines;
 
-		private short maxNbrOfLines;
+		private int maxNbrOfLines;
 
-		private short loopLineIndex;
+		private int loopLineIndex;
 
 		public LineList()
 		{
@@ -28,7 +28,7 @@ namespace com.velvotec.api.tokens
 			listOfLines.Add(new Line(this));
 		}
 
-		public virtual short getMaxNbrOfLines()
+		public virtual int getMaxNbrOfLines()
 		{
 			return maxNbrOfLines;
 		}
@@ -102,10 +102,10 @@ namespace com.velvotec.api.tokens
 			for (short i = 1; i <= nbrOfLinesToAdd; i++)
 			{
 				loopLineIndex++;
-				maxNbrOfLines = (short) loopLineIndex;
+				maxNbrOfLines = loopLineIndex;
 				Line line = new Line(this);
 				getListOfLines().Add(line);
-				line.setIndex((short) loopLineIndex);
+				line.setIndex(loopLineIndex);
 				int j = token.ind.getIndentTotal();
 				if (j < 0)
 				{
@@ -123,7 +123,7 @@ namespace com.velvotec.api.tokens
 			return this.listOfLines;
 		}
 
-		public virtual void setLoopLineIndex(short s)
+		public virtual void setLoopLineIndex(int s)
 		{
 			this.loopLineIndex = s;
 		}
