@@ -273,6 +273,9 @@ namespace TellaLin.Tests
         {
             string output = Fmt.Run("select a from t where x = 1 and created_at_some_long_column_name > current_timestamp('America/Los_Angeles')", "SRCE_DB=BigQuery", "LB_PAGEWIDTH=80");
             Assert.Contains("        current_timestamp('America/Los_Angeles')", Fmt.Lines(output));
+            // a line as long as the page width stays whole; the opening bracket counts once
+            output = Fmt.Run("select a from t where x = 1 and created_at > current_timestamp('America/Los_Angeles')", "SRCE_DB=BigQuery", "LB_PAGEWIDTH=61");
+            Assert.Contains("and     created_at > current_timestamp('America/Los_Angeles')", Fmt.Lines(output));
         }
 
         // with tabs the initial indent stands once, inside the tab count

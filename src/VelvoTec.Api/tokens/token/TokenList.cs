@@ -938,7 +938,6 @@ namespace com.velvotec.api.tokens.token
 		public virtual IList<Token> getTokensinBrackets(Token token)
 		{
 			IList<Token> al = new List<Token>();
-			al.Add(token);
 			for (int ixword = token.getIndex(); ixword <= maxNbrOfTokens; ixword++)
 			{
 				Token t = tokenArrayList[ixword];
