@@ -295,6 +295,18 @@ namespace TellaLin.Tests
             Assert.Equal(Fmt.Tokens("begin x := ?; select a::int into ? from t; end;"), Fmt.Tokens(output));
         }
 
+        // a plain input does not switch the enclosed-SQL option off for the next run
+        [Fact]
+        public void Job4_EnclosedSqlOptionOutlivesAPlainInput()
+        {
+            OptionsApi options = new OptionsApi();
+            options.set(Option.SRCE_IS_ENCLOSED, "True");
+            string enclosed = Fmt.Run(options, "x = \"select a, b from t\"");
+            Fmt.Run(options, "select a from t");
+            Assert.Equal(enclosed, Fmt.Run(options, "x = \"select a, b from t\""));
+            Assert.True(options.ist(Option.SRCE_IS_ENCLOSED));
+        }
+
         // Job 5
         [Fact]
         public void Job5_StringCodeLanguageWrapsEveryLine()

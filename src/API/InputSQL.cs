@@ -30,6 +30,7 @@ namespace com.velvotec.api
                 tokenlist = new TokenList(gui);
                 gui.set(Option.SRCE_IS_ENCLOSED, false); // set to false if no statements were extracted
                 extractSQL(unformattedStatement, gui, tokenlist); // try again
+                gui.set(Option.SRCE_IS_ENCLOSED, true);
             }
             return tokenlist;
         }
