@@ -204,6 +204,24 @@ namespace TellaLin.Tests
             Assert.Contains("'It''s'", cased);
         }
 
+        // a Turkish culture changes neither keyword matching nor the case of i
+        [Fact]
+        public void Job4_CaseAndKeywordsDoNotDependOnTheCulture()
+        {
+            string expected = Fmt.Run("insert into t (id) values (1)", "CASE_STATEMENT=UPPER");
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("tr-TR");
+                Assert.Equal(expected, Fmt.Run("Insert INTO T (Id) values (1)", "CASE_STATEMENT=UPPER"));
+                Assert.Equal("Id", Fmt.Run("select iD from t", "CASE_NONKEYWORDS=CAMEL").Split('\n')[1].Trim());
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
         [Fact]
         public void Job4_TeradataReservedWordResultIsCased()
         {

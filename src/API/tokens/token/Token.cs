@@ -471,7 +471,7 @@ namespace com.velvotec.api.tokens.token
             {
                 dbg.addStack("");
             }
-            text = text.ToUpper();
+            text = text.ToUpperInvariant();
         }
 
         public void setTextLowerCase()
@@ -480,7 +480,7 @@ namespace com.velvotec.api.tokens.token
             {
                 dbg.addStack("");
             }
-            text = text.ToLower();
+            text = text.ToLowerInvariant();
         }
 
         public void replaceCharsInText(string search, string replace)
@@ -500,7 +500,7 @@ namespace com.velvotec.api.tokens.token
 
         private void setTextLower(string s)
         {
-            textLower = s.ToLower();
+            textLower = s.ToLowerInvariant();
         }
 
         /// <param name="kwg"> search this KeywordGroup </param>

@@ -45,7 +45,7 @@ namespace com.velvotec.api.beautifier {
           while (st.hasMoreTokens()) {
             var s = st.nextToken();
             if (s.Length > 0) {
-              str += s.Substring(0, 1).ToUpper() + s.Substring(1).ToLower();
+              str += s.Substring(0, 1).ToUpperInvariant() + s.Substring(1).ToLowerInvariant();
             }
           }
           token.setText(str);
