@@ -335,6 +335,8 @@ namespace TellaLin.Tests
             Assert.Equal(5, body.Length);
             Assert.All(body, l => { Assert.StartsWith("SQL = SQL & \"", l); Assert.EndsWith("\" & vbCrLf", l); });
             Assert.Contains("SQL = SQL & \"        \"\"dq\"\" as x,\" & vbCrLf", body);
+            // a double quote in a literal or a comment is doubled too
+            Assert.Contains("SQL = SQL & \"        'a\"\"b' -- \"\"c\"\"\" & vbCrLf", Fmt.Lines(Fmt.Run("select 'a\"b' -- \"c\"\nfrom t", "OUTPUT_LANGUAGE=VB String")));
         }
 
         // Job 6

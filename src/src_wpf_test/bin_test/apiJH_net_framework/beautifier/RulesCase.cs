@@ -60,7 +60,7 @@ namespace com.velvotec.api.beautifier {
     /// </summary>
     public static void applyEscapeCharRules(Token token) {
 
-      if (token.roleToken.isInDoubleQuotes() && token.roleToken.isEndDoubleQuotes()) {
+      if (token.getText().Contains("\"")) {
         if      (gui.ist(FormatLanguage.VBSTRING5))   {token.replaceCharsInText("\"",  "\"\"");}
         else if (!gui.ist(FormatLanguage.SQL)) {token.replaceCharsInText("\"",  "\\\\\\\"");}
       }
