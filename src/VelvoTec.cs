@@ -80,7 +80,7 @@ namespace com.velvotec.api
             DDLMaster.parse(Skip.IS_IN_COMMENT, Skip.NOT_1ST_IN_GROUP);
 
             InDDL.parseStartDDL(Skip.IS_IN_COMMENT, Skip.NOT_1ST_IN_GROUP);
-            InDDL.parseEndDDL(default(Skip));
+            InDDL.parseEndDDL(Skip.IS_IN_COMMENT);
             InDDL.parseInDDL();
 
             StructureHelper.parse_DDL_Structure(Skip.IS_NOT_IN_DDL, Skip.NIFZ, Skip.NOT_1ST_IN_GROUP);
@@ -89,7 +89,7 @@ namespace com.velvotec.api
 
             InSQL.parseStartSQL(Skip.NIFZ, Skip.NOT_1ST_IN_GROUP);
 
-            InSQL.parseInSQLSemicolon(default(Skip));
+            InSQL.parseInSQLSemicolon(Skip.IS_IN_COMMENT);
 
             //Benoetigt SQLStructure2.
             //MERGE "WHEN" BEFORE parse_CASE_Structure
@@ -122,7 +122,7 @@ namespace com.velvotec.api
             InSP.parseStartSP(Skip.IS_IN_COMMENT, Skip.IS_IN_SQL, Skip.IS_IN_DDL);
             BracketCategory.parseBrSurroundsSQL(Skip.NIFZ);
             InSQL.parseEndSQL(Skip.IS_IN_COMMENT, Skip.NOT_1ST_IN_GROUP);
-            InSQL.parseStartEndRootSQL(default(Skip));
+            InSQL.parseStartEndRootSQL(Skip.IS_IN_COMMENT);
             InSQL.parseInSQL();
 
 
