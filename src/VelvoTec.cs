@@ -25,18 +25,18 @@ namespace com.velvotec.api
         private TokenList tokenlist;
         public OptionsApi gui;
 
-        public SQLFormatter(OptionsApi c)
+        public SQLFormatter(OptionsApi options)
         {
-            gui = c;
+            gui = options;
         }
         public SQLFormatter()
         {
             gui = new OptionsApi();
         }
 
-        public virtual TokenList formatSQL(string unformattedStatement, bool b)
+        public virtual TokenList formatSQL(string unformattedStatement, bool debug)
         {
-            if (b)
+            if (debug)
             {
                 TokenDebug.setDebugOn();
             }

@@ -32,7 +32,7 @@ namespace com.velvotec.utilities.debug
 
                     foreach (TokenDebugStack tds in t.dbg.stack)
                     {
-                        sb.Append(string.Format("{0,-50} ", "*** " + tds.sequence + " *** " + tds.oo));
+                        sb.Append(string.Format("{0,-50} ", "*** " + tds.sequence + " *** " + tds.info));
 
 
                         //StackTrace wird iteriert
@@ -51,7 +51,7 @@ namespace com.velvotec.utilities.debug
                                 sb.Append(string.Format("{0,-50} {1,-20} {2,-10} ", declaringType + "." + methodName, lineNumber, ilOffset));
                             }
                         }
-                        sb.AppendLine(string.Format("{0,-50} ", tds.oo + " * "));
+                        sb.AppendLine(string.Format("{0,-50} ", tds.info + " * "));
                     }
                 }
                 sb.AppendLine("**************************************");

@@ -33,7 +33,7 @@ namespace com.velvotec.api.tokens.token
         public TokenInput inp;                          // inputted line breaks & blanks
         public TokenGroup group;                        // token belongs to this group (e.g. function with parameters)
         public Line line;                               // token list is split into lines
-        private bool istEmpty = true;
+        private bool empty = true;
         private bool printToken = true;
 
         public Token(TokenList tl)
@@ -246,9 +246,9 @@ namespace com.velvotec.api.tokens.token
             }
             else
             {
-                string eolchars = StringUtil.repeat(' ', ti.inp.getNbrOfBlanks());                     // inputted blanks
-                string conchars = StringUtil.repeat(System.Environment.NewLine, ti.inp.getNbrOfLinebreaks() );   // inputted linebreaks
-                setText(text + conchars + eolchars + ti.getText());
+                string blanks = StringUtil.repeat(' ', ti.inp.getNbrOfBlanks());                     // inputted blanks
+                string linebreaks = StringUtil.repeat(System.Environment.NewLine, ti.inp.getNbrOfLinebreaks() );   // inputted linebreaks
+                setText(text + linebreaks + blanks + ti.getText());
             }
             return this;
         }
@@ -461,7 +461,7 @@ namespace com.velvotec.api.tokens.token
                 dbg.addStack(s);
             }
             text = s;
-            istEmpty = text.Equals("");
+            empty = text.Equals("");
             setTextLower(s);
         }
 
@@ -537,7 +537,7 @@ namespace com.velvotec.api.tokens.token
 
         public virtual bool isEmpty()
         {
-            return istEmpty;
+            return empty;
         }
 
         public virtual bool isFirstToken()
@@ -562,7 +562,7 @@ namespace com.velvotec.api.tokens.token
 
         public virtual bool isNotEmpty()
         {
-            return !istEmpty;
+            return !empty;
         }
 
         public virtual bool isNotEq(string s)

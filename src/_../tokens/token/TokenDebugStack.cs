@@ -6,13 +6,13 @@ namespace com.velvotec.api.tokens.token
     {
         public int sequence;
         public StackFrame[] stackFrame;
-        public object oo;
+        public object info;
 
-        public TokenDebugStack(StackFrame[] se, object o, int i)
+        public TokenDebugStack(StackFrame[] stackFrame, object info, int sequence)
         {
-            this.sequence = i;
-            this.stackFrame = se;
-            this.oo = o;
+            this.sequence = sequence;
+            this.stackFrame = stackFrame;
+            this.info = info;
         }
 
     }

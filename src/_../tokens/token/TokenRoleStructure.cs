@@ -8,7 +8,7 @@ namespace com.velvotec.api.tokens.token
     /// </summary>
     public class TokenRoleStructure
     {
-        public Token getstructKeywordToken()
+        public Token getStructKeywordToken()
         {
             return this.structKeywordToken;
         }

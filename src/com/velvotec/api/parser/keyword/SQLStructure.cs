@@ -320,7 +320,7 @@ namespace com.velvotec.api.parser.keyword
                 KN kn = token.roleStruct.getStructKN();
                 if (token.isAlso(KN.AND_OR_CASE))  // CIS 
                 {
-                    com.velvotec.api.tokens.token.Token structKeywordToken = token.roleStruct.getstructKeywordToken();
+                    com.velvotec.api.tokens.token.Token structKeywordToken = token.roleStruct.getStructKeywordToken();
                     com.velvotec.api.tokens.token.Token alignToken = token.key.getAlignToken();
                     if (structKeywordToken.getIndex() > alignToken.getIndex()) // is also a condition above the align keyword is needed
                     {
