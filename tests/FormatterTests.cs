@@ -325,6 +325,14 @@ namespace TellaLin.Tests
             Assert.True(options.ist(Option.SRCE_IS_ENCLOSED));
         }
 
+        // 0 commas per line in a function list breaks at every comma, as 1 does
+        [Fact]
+        public void Job4_ZeroCommasPerFunctionListLineBreaksAtEveryComma()
+        {
+            string sql = "select a from t where x in ('a','b','c','d')";
+            Assert.Equal(Fmt.Run(sql, "LB_NBR_COMMASINFUNCTIONLIST=1"), Fmt.Run(sql, "LB_NBR_COMMASINFUNCTIONLIST=0"));
+        }
+
         // Job 5
         [Fact]
         public void Job5_StringCodeLanguageWrapsEveryLine()

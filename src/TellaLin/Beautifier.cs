@@ -226,7 +226,7 @@ public class Beautifier
 			token.lbr.setNbrOfLinebreaks(gui.ist(Option.LBB_COMMA) ? 1 : 0, gui.ist(Option.LBA_COMMA) ? 1 : 0);
 			return;
 		}
-		else if ((n - maxL1) % maxLn == 0)
+		else if (maxLn == 0 || (n - maxL1) % maxLn == 0)
 		{
 			token.lbr.setNbrOfLinebreaks(gui.ist(Option.LBB_COMMA) ? 1 : 0, gui.ist(Option.LBA_COMMA) ? 1 : 0);
 			return;
