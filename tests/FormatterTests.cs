@@ -165,6 +165,9 @@ namespace TellaLin.Tests
             string output = Fmt.Run(sql, "SRCE_DB=SQL Server");
             Assert.Equal(Fmt.Tokens(sql), Fmt.Tokens(output));
             Assert.Equal(8, Fmt.Indent(Fmt.Line(output, "@SQL2")));
+            // the one command after IF without BEGIN is indented on all its lines
+            output = Fmt.Run("if @a = 1\nselect a from t\nelse\nset @x = 1", "SRCE_DB=SQL Server");
+            Assert.Equal(new[] { 8, 16, 8, 16, 0, 8 }, Fmt.Lines(output).Skip(1).Select(Fmt.Indent));
         }
 
         // Job 3

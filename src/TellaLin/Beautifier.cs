@@ -104,6 +104,7 @@ public class Beautifier
 	{
 		tokenlist.resetLoopIndex();
 		Token prev = tokenlist.getToken(0);
+		bool inCmdAfterIfWhile = false;
 		while (tokenlist.hasMoreTokens())
 		{
 			Token token = tokenlist.getNextAfterHasMore();
@@ -113,13 +114,19 @@ public class Beautifier
 				if (token.eq(KN.BEGIN, KN.END_BEGIN))
 				{
 					prev = token;
+					inCmdAfterIfWhile = false;
 					continue;
 				}
-				if (prev.eq(KN.IF, KN.ELSE_IF, KN.WHILE))
+				bool cmdStart = token.eq(KG.SP_STMT_STARTER, KG.SQL_MASTER) && token.getBracketLevel() == prev.getBracketLevel();
+				if (cmdStart)
+				{
+					inCmdAfterIfWhile = prev.eq(KN.IF, KN.ELSE_IF, KN.WHILE);
+				}
+				if (inCmdAfterIfWhile || prev.eq(KN.IF, KN.ELSE_IF, KN.WHILE))
 				{
 					token.ind.addPrimaryIndent(gui.getSpacesPerLvl());
 				}
-				if (token.eq(KG.SP_STMT_STARTER, KG.SQL_MASTER))
+				if (cmdStart)
 				{
 					prev = token;
 				}
