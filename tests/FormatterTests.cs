@@ -472,6 +472,12 @@ namespace TellaLin.Tests
 
         // a packaged function closes at its END: the package's END and the next statement stand at the left margin
         [Fact]
+        public void OracleSubstitutionVariableStaysInItsCondition()
+        {
+            Assert.Contains("        b = &val", Fmt.Lines(Fmt.Run("select a from t where b = &val", "SRCE_DB=Oracle")));
+        }
+
+        [Fact]
         public void OraclePackagedFunctionEndsAtItsEnd()
         {
             string output = Fmt.Run("CREATE OR REPLACE PACKAGE BODY pk AS\n  FUNCTION f1 RETURN NUMBER IS\n  BEGIN\n    RETURN 1;\n  END;\nEND pk;\n/\nSELECT a FROM t;\n", "SRCE_DB=Oracle");

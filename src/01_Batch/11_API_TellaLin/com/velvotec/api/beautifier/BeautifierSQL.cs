@@ -856,7 +856,7 @@ namespace com.velvotec.api.beautifier
                 // Solution for Oracle && accepts No linebreaks before
                 if (token.getText().StartsWith("&", System.StringComparison.Ordinal))
                 {
-                    token.lbr.setNbrOfLinebreaks(1, null);
+                    token.lbr.setNbrOfLinebreaks(0, null);
                     return true;
                 }
 
