@@ -257,6 +257,8 @@ namespace TellaLin.Tests
             Assert.Equal(Fmt.Tokens(sql), Fmt.Tokens(lines[0]));
             // a statement after one that is not SQL is tidied too
             Assert.EndsWith("; select b from u", Fmt.Run("declare @x int;\nselect   b\nfrom   u", "LB_ONELINESQL=True"));
+            // a line comment keeps its line end, so no code is pulled into it
+            Assert.Equal(new[] { "select c -- note", "from u where x = 1" }, Fmt.Lines(Fmt.Run("select c -- note\nfrom u\nwhere x = 1", "LB_ONELINESQL=True")));
         }
 
         [Fact]

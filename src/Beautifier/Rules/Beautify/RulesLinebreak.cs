@@ -38,6 +38,11 @@ public class RulesLinebreak
             if (token.roleToken.isInFormatZone())
             {
                 remove1LineSQLLinebreak(token);
+                if (token.getLastNonEmpty().roleToken.isEndLineComment())
+                {
+                    token.lbr.setNbrOfLinebreaksBeforeTMax(1);
+                    token.spa.setNbrOfBlanks(0);
+                }
                 if (token.roleStmt.isInSQL() == false)
                 {
                     continue;
