@@ -338,6 +338,14 @@ namespace TellaLin.Tests
             Assert.Equal(Fmt.Run(sql, "LB_NBR_COMMASINFUNCTIONLIST=1"), Fmt.Run(sql, "LB_NBR_COMMASINFUNCTIONLIST=0"));
         }
 
+        // the PATH words of an XMLTABLE's columns stand in one column
+        [Fact]
+        public void Job4_XmlTablePathsAreAligned()
+        {
+            string[] lines = Fmt.Lines(Fmt.Run("select x.id from t, xmltable('/rows/row' passing t.doc columns id number path 'id', longer_name varchar2(30) path 'name') x", "SRCE_DB=Oracle"));
+            Assert.Equal(lines[6].IndexOf(" path "), lines[7].IndexOf(" path "));
+        }
+
         // Job 5
         [Fact]
         public void Job5_StringCodeLanguageWrapsEveryLine()

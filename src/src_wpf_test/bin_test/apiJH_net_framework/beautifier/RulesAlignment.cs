@@ -211,7 +211,7 @@ namespace com.velvotec.api.beautifier {
     private static void alignGroupXMLPath(Token token) {
       if (token.ali.isAgAlreadySet()) {return;}
       var bracket = token.getBracket();
-      if (gui.ist(Option.ALI_DECLARATION) && bracket.isForXML() && token.eqLc("defaultAppPath") && token.roleStmt.isInSQL() && !token.roleStmt.isInSmallSQLorCASE()) {
+      if (gui.ist(Option.ALI_DECLARATION) && bracket.isForXML() && token.eqLc("path") && token.roleStmt.isInSQL() && !token.roleStmt.isInSmallSQLorCASE()) {
         token.ali.setAG(AlignmentGroup.XMLPATH);
       }
     }
