@@ -40,23 +40,19 @@ public class RulesSpaces
 
 	private static void rightJustifyKeywordSQL(Token token)
 	{
-		bool flag = token.roleStmt.isInSQL();
-		if (!flag)
+		if (!token.roleStmt.isInSQL())
 		{
 			return;
 		}
-		flag = token.roleStmt.isInSmallSQL();
-		if (flag)
+		if (token.roleStmt.isInSmallSQL())
 		{
 			return;
 		}
-		flag = token.roleToken.isNotInFormatZone();
-		if (flag)
+		if (token.roleToken.isNotInFormatZone())
 		{
 			return;
 		}
-		flag = token.lbr.getNbrOfLinebreaksBeforeT() == 0;
-		if (flag)
+		if (token.lbr.getNbrOfLinebreaksBeforeT() == 0)
 		{
 			return;
 		}
@@ -73,15 +69,13 @@ public class RulesSpaces
 				num2 = token.getText().Length;
 			}
 			int num3 = num2;
-			flag = token.isAlso(KN.SELECT) && !gui.ist(Option.LBA_SELECTBRACKET) && token.key.isSurroundedByBracket();
-			if (flag)
+			if (token.isAlso(KN.SELECT) && !gui.ist(Option.LBA_SELECTBRACKET) && token.key.isSurroundedByBracket())
 			{
 				num3++;
 				token.spa.setNbrOfBlanks(0);
 			}
 			int autoIndent = token.getSQL().getAutoIndent(token);
-			flag = num3 >= autoIndent;
-			if (flag)
+			if (num3 >= autoIndent)
 			{
 				return;
 			}
@@ -93,12 +87,11 @@ public class RulesSpaces
 			{
 				return;
 			}
-			flag = (token.isAlso(KN.AND_OR_WHERE) && gui.istnot(Option.IND_WHERE_AND))
+			if ((token.isAlso(KN.AND_OR_WHERE) && gui.istnot(Option.IND_WHERE_AND))
 				|| (token.isAlso(KN.AND_OR_HAVING) && gui.istnot(Option.IND_HAVING_AND))
 				|| (token.isAlso(KN.JOIN_ON_ANDOR) && gui.istnot(Option.IND_JOINON_AND) && gui.istnot(Option.ALI_JOINON_AND_TO_ON))
 				|| (token.isAlso(KN.MERGE_WHEN_ANDOR) && gui.istnot(Option.IND_MERGEON_AND))
-				|| (token.isAlso(KN.MERGE_ON_ANDOR) && gui.istnot(Option.IND_MERGEON_AND));
-			if (flag)
+				|| (token.isAlso(KN.MERGE_ON_ANDOR) && gui.istnot(Option.IND_MERGEON_AND)))
 			{
 				int num4 = token.getSQL().getAutoIndent(token);
 				int val = num4 - token.getText().Length - 1;
@@ -109,25 +102,20 @@ public class RulesSpaces
 
 	private static void shiftANDORCASELeftSQL(Token token)
 	{
-		bool flag = token.roleStmt.isInSQL();
-		if (!flag)
+		if (!token.roleStmt.isInSQL())
 		{
 			return;
 		}
-		flag = token.roleToken.isNotInFormatZone();
-		if (flag)
+		if (token.roleToken.isNotInFormatZone())
 		{
 			return;
 		}
-		flag = token.lbr.getNbrOfLinebreaksBeforeT() == 0;
-		if (!flag)
+		if (token.lbr.getNbrOfLinebreaksBeforeT() != 0)
 		{
-			flag = token.isAlso(KN.AND_OR_CASE) && token.getBracketLevel() == token.key.getAlignToken().getBracketLevel() && gui.istnot(Option.IND_CASE_ANDOR) && gui.ist(Option.LBB_CASE_ANDOR);
-			if (flag)
+			if (token.isAlso(KN.AND_OR_CASE) && token.getBracketLevel() == token.key.getAlignToken().getBracketLevel() && gui.istnot(Option.IND_CASE_ANDOR) && gui.ist(Option.LBB_CASE_ANDOR))
 			{
 				int num = token.getSQL().getAutoIndent(token);
-				flag = gui.ist(Option.ALI_RIGHTKEYWORD);
-				if (flag)
+				if (gui.ist(Option.ALI_RIGHTKEYWORD))
 				{
 					num = Math.Max(num - 4 + token.getLengthWithoutBlanks(), 0);
 					token.ind.reduceNbrOfExtraIndent(num);
@@ -142,34 +130,27 @@ public class RulesSpaces
 
 	private static void shiftCommaLeftSQL(Token token)
 	{
-		bool flag = token.roleStmt.isInSQL();
-		if (!flag)
+		if (!token.roleStmt.isInSQL())
 		{
 			return;
 		}
-		flag = token.roleToken.isNotInFormatZone();
-		if (flag)
+		if (token.roleToken.isNotInFormatZone())
 		{
 			return;
 		}
-		flag = token.lbr.getNbrOfLinebreaksBeforeT() == 0;
-		if (!flag)
+		if (token.lbr.getNbrOfLinebreaksBeforeT() != 0)
 		{
-			flag = token.isAlso(KN.COMMA_STRUCT) && gui.ist(Option.ALI_MOVE_COMMALEFTBORDER);
-			if (!flag)
+			if (!(token.isAlso(KN.COMMA_STRUCT) && gui.ist(Option.ALI_MOVE_COMMALEFTBORDER)))
 			{
-				flag = token.eq(",");
-				if (!flag)
+				if (!token.eq(","))
 				{
 					return;
 				}
-				flag = gui.ist(Option.ALI_MOVE_COMMALEFT);
-				if (flag)
+				if (gui.ist(Option.ALI_MOVE_COMMALEFT))
 				{
 					token.ind.reduceNbrOfExtraIndent(2);
 				}
-				flag = gui.ist(Option.ALI_MOVE_COMMALEFTONE);
-				if (flag)
+				if (gui.ist(Option.ALI_MOVE_COMMALEFTONE))
 				{
 					token.ind.reduceNbrOfExtraIndent(1);
 				}
@@ -179,29 +160,23 @@ public class RulesSpaces
 
 	private static void shiftCommaLeftDDL(Token token)
 	{
-		bool flag = token.roleStmt.isInDDL();
-		if (!flag)
+		if (!token.roleStmt.isInDDL())
 		{
 			return;
 		}
-		flag = token.roleToken.isNotInFormatZone();
-		if (flag)
+		if (token.roleToken.isNotInFormatZone())
 		{
 			return;
 		}
-		flag = token.lbr.getNbrOfLinebreaksBeforeT() == 0;
-		if (!flag)
+		if (token.lbr.getNbrOfLinebreaksBeforeT() != 0)
 		{
-			flag = token.eq(",");
-			if (flag)
+			if (token.eq(","))
 			{
-				flag = gui.ist(Option.ALI_MOVE_COMMALEFT_DDL);
-				if (flag)
+				if (gui.ist(Option.ALI_MOVE_COMMALEFT_DDL))
 				{
 					token.ind.reduceNbrOfExtraIndent(2);
 				}
-				flag = gui.ist(Option.ALI_MOVE_COMMALEFTONE_DDL);
-				if (flag)
+				if (gui.ist(Option.ALI_MOVE_COMMALEFTONE_DDL))
 				{
 					token.ind.reduceNbrOfExtraIndent(1);
 				}
@@ -211,46 +186,36 @@ public class RulesSpaces
 
 	private static void shiftCommaLeftSP(Token token)
 	{
-		bool flag = token.roleStmt.isInSP();
-		if (!flag)
+		if (!token.roleStmt.isInSP())
 		{
 			return;
 		}
-		flag = token.roleToken.isNotInFormatZone();
-		if (flag)
+		if (token.roleToken.isNotInFormatZone())
 		{
 			return;
 		}
-		flag = token.lbr.getNbrOfLinebreaksBeforeT() == 0;
-		if (!flag)
+		if (token.lbr.getNbrOfLinebreaksBeforeT() != 0)
 		{
-			flag = token.eq(",");
-			if (flag)
+			if (token.eq(","))
 			{
-				flag = token.getSPS().roleStmt.isStartSP();
-				if (flag)
+				if (token.getSPS().roleStmt.isStartSP())
 				{
-					flag = gui.ist(Option.SP_ALI_MOVE_COMMALEFT_STMT);
-					if (flag)
+					if (gui.ist(Option.SP_ALI_MOVE_COMMALEFT_STMT))
 					{
 						token.ind.reduceNbrOfExtraIndent(2);
 					}
-					flag = gui.ist(Option.SP_ALI_MOVE_COMMALEFTONE_STMT);
-					if (flag)
+					if (gui.ist(Option.SP_ALI_MOVE_COMMALEFTONE_STMT))
 					{
 						token.ind.reduceNbrOfExtraIndent(1);
 					}
 				}
-				flag = token.getBracket().isSurroundsSPParms();
-				if (flag)
+				if (token.getBracket().isSurroundsSPParms())
 				{
-					flag = gui.ist(Option.SP_ALI_MOVE_COMMALEFT_PARM);
-					if (flag)
+					if (gui.ist(Option.SP_ALI_MOVE_COMMALEFT_PARM))
 					{
 						token.ind.reduceNbrOfExtraIndent(2);
 					}
-					flag = gui.ist(Option.SP_ALI_MOVE_COMMALEFTONE_PARM);
-					if (flag)
+					if (gui.ist(Option.SP_ALI_MOVE_COMMALEFTONE_PARM))
 					{
 						token.ind.reduceNbrOfExtraIndent(1);
 					}
@@ -262,34 +227,24 @@ public class RulesSpaces
 	public static void applyGuiSpacesRules(Token token)
 	{
 		bool lineBreak = token.lbr.getNbrOfLinebreaksBeforeT() > 0;
-		bool flag = !token.roleToken.isInParaComment() || (token.roleToken.isInParaComment() && gui.ist(Option.ALI_LEFTPARACOMMENT));
-		if (flag && lineBreak)
+		if ((!token.roleToken.isInParaComment() || gui.ist(Option.ALI_LEFTPARACOMMENT)) && lineBreak)
 		{
 			token.spa.setNbrOfBlanks(0);
 		}
-		flag = gui.ist(Option.EDIT_DEL_SPACES) && token.spa.getTotalNbrOfBlanks() > 1;
-		if (flag)
+		if (gui.ist(Option.EDIT_DEL_SPACES) && token.spa.getTotalNbrOfBlanks() > 1)
 		{
-			flag = token.roleToken.isInFormatZone();
-			if (!flag)
-			{
-				flag = token.roleToken.isStartNonFormatZone();
-			}
-			if (flag)
+			if (token.roleToken.isInFormatZone() || token.roleToken.isStartNonFormatZone())
 			{
 				token.spa.setNbrOfBlanks(1);
 			}
 		}
-		flag = token.roleToken.isNotInFormatZone();
-		if (flag)
+		if (token.roleToken.isNotInFormatZone())
 		{
 			return;
 		}
-		flag = token.roleToken.isDelimiter();
-		if (flag)
+		if (token.roleToken.isDelimiter())
 		{
-			flag = gui.istnot(DB.MYSQL);
-			if (flag)
+			if (gui.istnot(DB.MYSQL))
 			{
 				token.spa.setNbrOfBlanks(0);
 			}
@@ -297,20 +252,17 @@ public class RulesSpaces
 		else if (token.eq("("))
 		{
 			Token nextNonEmpty = token.getNextNonEmpty();
-			flag = gui.ist(SpacesBracket.NOAROUND);
-			if (flag)
+			if (gui.ist(SpacesBracket.NOAROUND))
 			{
 				nextNonEmpty.spa.setNbrOfBlanks(0);
 				token.spa.setNbrOfBlanks(0);
 			}
-			flag = gui.ist(SpacesBracket.ONEINSIDE);
-			if (flag)
+			if (gui.ist(SpacesBracket.ONEINSIDE))
 			{
 				nextNonEmpty.spa.setNbrOfBlanks(1);
 				token.spa.setNbrOfBlanks(0);
 			}
-			flag = gui.ist(SpacesBracket.ONEOUTSIDE);
-			if (flag)
+			if (gui.ist(SpacesBracket.ONEOUTSIDE))
 			{
 				nextNonEmpty.spa.setNbrOfBlanks(0);
 				if (!lineBreak)
@@ -318,8 +270,7 @@ public class RulesSpaces
 					token.spa.setNbrOfBlanks(1);
 				}
 			}
-			flag = gui.ist(SpacesBracket.ONEAROUND);
-			if (flag)
+			if (gui.ist(SpacesBracket.ONEAROUND))
 			{
 				nextNonEmpty.spa.setNbrOfBlanks(1);
 				if (!lineBreak)
@@ -327,8 +278,7 @@ public class RulesSpaces
 					token.spa.setNbrOfBlanks(1);
 				}
 			}
-			flag = token.getLastNonEmpty().isAlso(KN.IF);
-			if (flag)
+			if (token.getLastNonEmpty().isAlso(KN.IF))
 			{
 				token.spa.setNbrOfBlanksMax(1);
 			}
@@ -336,28 +286,24 @@ public class RulesSpaces
 		else if (token.eq(")"))
 		{
 			Token nextNonEmpty2 = token.getNextNonEmpty();
-			flag = gui.ist(SpacesBracket.NOAROUND);
-			if (flag)
+			if (gui.ist(SpacesBracket.NOAROUND))
 			{
 				nextNonEmpty2.spa.setNbrOfBlanks(0);
 				token.spa.setNbrOfBlanks(0);
 			}
-			flag = gui.ist(SpacesBracket.ONEINSIDE);
-			if (flag)
+			if (gui.ist(SpacesBracket.ONEINSIDE))
 			{
 				if (!lineBreak)
 				{
 					token.spa.setNbrOfBlanks(1);
 				}
 			}
-			flag = gui.ist(SpacesBracket.ONEOUTSIDE);
-			if (flag)
+			if (gui.ist(SpacesBracket.ONEOUTSIDE))
 			{
 				token.spa.setNbrOfBlanks(0);
 				nextNonEmpty2.spa.setNbrOfBlanks(1);
 			}
-			flag = gui.ist(SpacesBracket.ONEAROUND);
-			if (flag)
+			if (gui.ist(SpacesBracket.ONEAROUND))
 			{
 				nextNonEmpty2.spa.setNbrOfBlanks(1);
 				if (!lineBreak)
@@ -369,20 +315,17 @@ public class RulesSpaces
 		else if (token.eq(","))
 		{
 			Token nextNonEmpty3 = token.getNextNonEmpty();
-			flag = gui.ist(SpacesComma.NOAROUND);
-			if (flag)
+			if (gui.ist(SpacesComma.NOAROUND))
 			{
 				nextNonEmpty3.spa.setNbrOfBlanks(0);
 				token.spa.setNbrOfBlanks(0);
 			}
-			flag = gui.ist(SpacesComma.ONEAFTER);
-			if (flag)
+			if (gui.ist(SpacesComma.ONEAFTER))
 			{
 				nextNonEmpty3.spa.setNbrOfBlanks(1);
 				token.spa.setNbrOfBlanks(0);
 			}
-			flag = gui.ist(SpacesComma.ONEBEFORE);
-			if (flag)
+			if (gui.ist(SpacesComma.ONEBEFORE))
 			{
 				nextNonEmpty3.spa.setNbrOfBlanks(0);
 				if (!lineBreak)
@@ -390,8 +333,7 @@ public class RulesSpaces
 					token.spa.setNbrOfBlanks(1);
 				}
 			}
-			flag = gui.ist(SpacesComma.ONEAROUND);
-			if (flag)
+			if (gui.ist(SpacesComma.ONEAROUND))
 			{
 				nextNonEmpty3.spa.setNbrOfBlanks(1);
 				if (!lineBreak)
@@ -402,19 +344,16 @@ public class RulesSpaces
 		}
 		else
 		{
-			flag = token.getLastNonEmpty().notAlso(KN.SELECT) && token.roleToken.Oper;
-			if (!flag)
+			if (!(token.getLastNonEmpty().notAlso(KN.SELECT) && token.roleToken.Oper))
 			{
 				return;
 			}
-			flag = gui.ist(SpacesEqual.NOAROUND);
-			if (flag)
+			if (gui.ist(SpacesEqual.NOAROUND))
 			{
 				token.getNextNonEmpty().spa.setNbrOfBlanks(0);
 				token.spa.setNbrOfBlanks(0);
 			}
-			flag = gui.ist(SpacesEqual.ONEAROUND);
-			if (flag)
+			if (gui.ist(SpacesEqual.ONEAROUND))
 			{
 				token.getNextNonEmpty().spa.setNbrOfBlanks(1);
 				token.spa.setNbrOfBlanks(1);
@@ -424,75 +363,62 @@ public class RulesSpaces
 
 	private static void shiftTokenAfterBracketForSQL(Token token)
 	{
-		bool flag = token.roleStmt.isInSQL();
-		if (!flag)
+		if (!token.roleStmt.isInSQL())
 		{
 			return;
 		}
-		flag = token.roleStmt.isInSmallSQL();
-		if (flag)
+		if (token.roleStmt.isInSmallSQL())
 		{
 			return;
 		}
-		flag = token.roleToken.isInComment();
-		if (flag)
+		if (token.roleToken.isInComment())
 		{
 			return;
 		}
-		flag = token.lbr.getNbrOfLinebreaksBeforeT() > 0;
-		if (flag)
+		if (token.lbr.getNbrOfLinebreaksBeforeT() > 0)
 		{
 			return;
 		}
 		Token lastLogical = token.getLastLogical();
 		int val = gui.getSpacesPerLvl() - lastLogical.getText().Length;
-		flag = lastLogical.eq("(");
-		if (flag)
+		if (lastLogical.eq("("))
 		{
-			flag = token.isAlso(KN.CASE) && gui.ist(Option.LBB_OPENCASEBRACKET) && !gui.ist(Option.LBB_CASE) && !gui.ist(Option.LBA_OPENCASEBRACKET) && gui.ist(Option.IND_CASEBRACKET);
-			if (flag)
+			if (token.isAlso(KN.CASE) && gui.ist(Option.LBB_OPENCASEBRACKET) && !gui.ist(Option.LBB_CASE) && !gui.ist(Option.LBA_OPENCASEBRACKET) && gui.ist(Option.IND_CASEBRACKET))
 			{
 				token.spa.setNbrOfBlanks(val);
 			}
 			else
 			{
-				flag = token.isAlso(KN.SELECT) && !gui.ist(Option.LBA_SELECTBRACKET) && gui.ist(Option.IND_AFT_SELECTBR);
-				if (flag)
+				if (token.isAlso(KN.SELECT) && !gui.ist(Option.LBA_SELECTBRACKET) && gui.ist(Option.IND_AFT_SELECTBR))
 				{
 					token.spa.setNbrOfBlanks(val);
 				}
 				else
 				{
 					Bracket bracket = lastLogical.getBracket();
-					flag = bracket.isSurroundsCondition() && gui.ist(Option.IND_AFT_CONDITIONBR) && !gui.ist(Option.LBA_CONDITIONBRACKET);
-					if (flag)
+					if (bracket.isSurroundsCondition() && gui.ist(Option.IND_AFT_CONDITIONBR) && !gui.ist(Option.LBA_CONDITIONBRACKET))
 					{
 						token.spa.setNbrOfBlanks(val);
 					}
 					else
 					{
-						flag = bracket.isSurroundsInsertValues() && gui.ist(Option.IND_INSERTBRACKET) && !gui.ist(Option.LBA_OPENINSERTBRACKET);
-						if (flag)
+						if (bracket.isSurroundsInsertValues() && gui.ist(Option.IND_INSERTBRACKET) && !gui.ist(Option.LBA_OPENINSERTBRACKET))
 						{
 							token.spa.setNbrOfBlanks(val);
 						}
 						else
 						{
-							flag = bracket.isSurroundsAnalytic() && gui.ist(Option.IND_ANALYTICBRACKETINSIDE) && !gui.ist(Option.LBA_OPENANALYTICBRACKET);
-							if (flag)
+							if (bracket.isSurroundsAnalytic() && gui.ist(Option.IND_ANALYTICBRACKETINSIDE) && !gui.ist(Option.LBA_OPENANALYTICBRACKET))
 							{
 								token.spa.setNbrOfBlanks(val);
 							}
 							else
 							{
-								flag = bracket.isSurroundsFunctionList() && bracket.isPrimaryIndentIncreaseAfter();
-								if (flag)
+								if (bracket.isSurroundsFunctionList() && bracket.isPrimaryIndentIncreaseAfter())
 								{
-									flag = !bracket.hasLba();
-									if (flag)
+									if (!bracket.hasLba())
 									{
-										flag = bracket.hasLbb();
-										if (flag)
+										if (bracket.hasLbb())
 										{
 											token.spa.setNbrOfBlanks(gui.getSpacesPerLvl() - 1);
 										}
@@ -512,62 +438,51 @@ public class RulesSpaces
 
 	private static bool shift2ndTokenOfLineForSQL(Token token)
 	{
-		bool flag = token.roleStmt.isInSQL();
-		if (!flag)
+		if (!token.roleStmt.isInSQL())
 		{
 			return false;
 		}
-		flag = token.roleStmt.isInSmallSQL();
-		if (flag)
+		if (token.roleStmt.isInSmallSQL())
 		{
 			return false;
 		}
-		flag = token.roleToken.isInComment();
-		if (flag)
+		if (token.roleToken.isInComment())
 		{
 			return false;
 		}
-		flag = token.lbr.getNbrOfLinebreaksBeforeT() > 0;
-		if (flag)
+		if (token.lbr.getNbrOfLinebreaksBeforeT() > 0)
 		{
 			return false;
 		}
 		Token lastLogical = token.getLastLogical();
-		flag = lastLogical.lbr.getNbrOfLinebreaksBeforeT() == 0;
-		if (flag)
+		if (lastLogical.lbr.getNbrOfLinebreaksBeforeT() == 0)
 		{
 			return false;
 		}
 		int num = token.getSQL().getAutoIndent(token) - lastLogical.getText().Length;
-		flag = lastLogical.isAlso(KN.CONCAT) && gui.ist(Option.LBA_CONCAT);
-		if (flag)
+		if (lastLogical.isAlso(KN.CONCAT) && gui.ist(Option.LBA_CONCAT))
 		{
 			token.spa.setNbrOfBlanks(gui.getSpacesPerLvl());
 		}
 		else
 		{
-			flag = !gui.ist(Option.ALI_RIGHTKEYWORD) && lastLogical.isAlso(KN.AND_OR_STRUCT);
-			if (flag)
+			if (!gui.ist(Option.ALI_RIGHTKEYWORD) && lastLogical.isAlso(KN.AND_OR_STRUCT))
 			{
 				calc2ndTokenGap(token, lastLogical);
 			}
 			else
 			{
-				flag = lastLogical.isAlso(KN.AND_OR_CASE) && gui.istnot(Option.IND_CASE_ANDOR) && gui.istnot(Option.LBA_CASE_ANDOR) && gui.ist(Option.LBB_CASE_ANDOR);
-				if (flag)
+				if (lastLogical.isAlso(KN.AND_OR_CASE) && gui.istnot(Option.IND_CASE_ANDOR) && gui.istnot(Option.LBA_CASE_ANDOR) && gui.ist(Option.LBB_CASE_ANDOR))
 				{
 					calc2ndTokenGap(token, lastLogical);
 				}
 				else
 				{
-					flag = lastLogical.eq(",");
-					if (flag)
+					if (lastLogical.eq(","))
 					{
-						flag = lastLogical.isAlso(KN.COMMA_STRUCT);
-						if (flag)
+						if (lastLogical.isAlso(KN.COMMA_STRUCT))
 						{
-							flag = token.ind.isIndent2Cursor();
-							if (flag)
+							if (token.ind.isIndent2Cursor())
 							{
 								token.ind.addPrimaryIndent(num - 1);
 								token.spa.setNbrOfBlanks(num);
@@ -578,28 +493,24 @@ public class RulesSpaces
 							}
 							return true;
 						}
-						flag = gui.ist(Option.ALI_MOVE_COMMALEFTONE) || gui.ist(SpacesComma.ONEBEFORE) || gui.ist(SpacesComma.NOAROUND);
-						if (flag)
+						if (gui.ist(Option.ALI_MOVE_COMMALEFTONE) || gui.ist(SpacesComma.ONEBEFORE) || gui.ist(SpacesComma.NOAROUND))
 						{
 							token.spa.setNbrOfBlanks(0);
-							flag = token.ind.isIndent2Cursor();
-							if (flag)
+							if (token.ind.isIndent2Cursor())
 							{
 								token.ind.addPrimaryIndent(-1);
 							}
 							return true;
 						}
-						flag = gui.ist(Option.ALI_MOVE_COMMALEFT) || gui.ist(SpacesComma.ONEAFTER) || gui.ist(SpacesComma.ONEAROUND);
-						if (flag)
+						if (gui.ist(Option.ALI_MOVE_COMMALEFT) || gui.ist(SpacesComma.ONEAFTER) || gui.ist(SpacesComma.ONEAROUND))
 						{
 							token.spa.setNbrOfBlanks(1);
 							return true;
 						}
 					}
-					flag = (lastLogical.isAlso(KN.WHEN_CASE) && gui.ist(Option.LBB_CASE_WHEN))
+					if (!((lastLogical.isAlso(KN.WHEN_CASE) && gui.ist(Option.LBB_CASE_WHEN))
 						|| (lastLogical.isAlso(KN.THEN_CASE) && gui.ist(Option.LBB_CASE_THEN))
-						|| (lastLogical.isAlso(KN.ELSE_CASE) && gui.ist(Option.LBB_CASE_ELSE));
-					if (!flag)
+						|| (lastLogical.isAlso(KN.ELSE_CASE) && gui.ist(Option.LBB_CASE_ELSE))))
 					{
 						return false;
 					}
@@ -612,33 +523,27 @@ public class RulesSpaces
 
 	private static void shift2ndTokenOfLineForDDL(Token token)
 	{
-		bool flag = token.roleStmt.isInDDL();
-		if (!flag)
+		if (!token.roleStmt.isInDDL())
 		{
 			return;
 		}
-		flag = token.roleToken.isInComment();
-		if (flag)
+		if (token.roleToken.isInComment())
 		{
 			return;
 		}
-		flag = token.lbr.getNbrOfLinebreaksBeforeT() > 0;
-		if (flag)
+		if (token.lbr.getNbrOfLinebreaksBeforeT() > 0)
 		{
 			return;
 		}
 		Token lastLogical = token.getLastLogical();
-		flag = lastLogical.eq(",") && lastLogical.lbr.getNbrOfLinebreaksBeforeT() > 0;
-		if (flag)
+		if (lastLogical.eq(",") && lastLogical.lbr.getNbrOfLinebreaksBeforeT() > 0)
 		{
-			flag = gui.ist(Option.ALI_MOVE_COMMALEFTONE_DDL) || gui.ist(SpacesComma.ONEBEFORE) || gui.ist(SpacesComma.NOAROUND);
-			if (flag)
+			if (gui.ist(Option.ALI_MOVE_COMMALEFTONE_DDL) || gui.ist(SpacesComma.ONEBEFORE) || gui.ist(SpacesComma.NOAROUND))
 			{
 				token.spa.setNbrOfBlanks(0);
 				return;
 			}
-			flag = gui.ist(Option.ALI_MOVE_COMMALEFT_DDL) || gui.ist(SpacesComma.ONEAFTER) || gui.ist(SpacesComma.ONEAROUND);
-			if (flag)
+			if (gui.ist(Option.ALI_MOVE_COMMALEFT_DDL) || gui.ist(SpacesComma.ONEAFTER) || gui.ist(SpacesComma.ONEAROUND))
 			{
 				token.spa.setNbrOfBlanks(1);
 			}
@@ -647,56 +552,46 @@ public class RulesSpaces
 
 	private static void shift2ndTokenOfLineForSP(Token token)
 	{
-		bool flag = token.roleStmt.isInSP();
-		if (!flag)
+		if (!token.roleStmt.isInSP())
 		{
 			return;
 		}
-		flag = token.roleToken.isInComment();
-		if (flag)
+		if (token.roleToken.isInComment())
 		{
 			return;
 		}
-		flag = token.lbr.getNbrOfLinebreaksBeforeT() > 0;
-		if (flag)
+		if (token.lbr.getNbrOfLinebreaksBeforeT() > 0)
 		{
 			return;
 		}
 		Token lastLogical = token.getLastLogical();
-		flag = lastLogical.lbr.getNbrOfLinebreaksBeforeT() == 0;
-		if (flag)
+		if (lastLogical.lbr.getNbrOfLinebreaksBeforeT() == 0)
 		{
 			return;
 		}
-		flag = lastLogical.eq(",");
-		if (!flag)
+		if (!lastLogical.eq(","))
 		{
 			return;
 		}
-		flag = token.getBracket().isSurroundsSPParms();
-		if (flag)
+		if (token.getBracket().isSurroundsSPParms())
 		{
-			flag = gui.ist(Option.SP_ALI_MOVE_COMMALEFTONE_PARM) || gui.ist(SpacesComma.ONEBEFORE) || gui.ist(SpacesComma.NOAROUND);
-			if (flag)
+			if (gui.ist(Option.SP_ALI_MOVE_COMMALEFTONE_PARM) || gui.ist(SpacesComma.ONEBEFORE) || gui.ist(SpacesComma.NOAROUND))
 			{
 				token.spa.setNbrOfBlanks(0);
 				return;
 			}
-			flag = gui.ist(Option.SP_ALI_MOVE_COMMALEFT_PARM) || gui.ist(SpacesComma.ONEAFTER) || gui.ist(SpacesComma.ONEAROUND);
-			if (flag)
+			if (gui.ist(Option.SP_ALI_MOVE_COMMALEFT_PARM) || gui.ist(SpacesComma.ONEAFTER) || gui.ist(SpacesComma.ONEAROUND))
 			{
 				token.spa.setNbrOfBlanks(1);
 			}
 			return;
 		}
-		flag = gui.ist(Option.SP_ALI_MOVE_COMMALEFTONE_STMT) || gui.ist(SpacesComma.ONEBEFORE) || gui.ist(SpacesComma.NOAROUND);
-		if (flag)
+		if (gui.ist(Option.SP_ALI_MOVE_COMMALEFTONE_STMT) || gui.ist(SpacesComma.ONEBEFORE) || gui.ist(SpacesComma.NOAROUND))
 		{
 			token.spa.setNbrOfBlanks(0);
 			return;
 		}
-		flag = gui.ist(Option.SP_ALI_MOVE_COMMALEFT_STMT) || gui.ist(SpacesComma.ONEAFTER) || gui.ist(SpacesComma.ONEAROUND);
-		if (flag)
+		if (gui.ist(Option.SP_ALI_MOVE_COMMALEFT_STMT) || gui.ist(SpacesComma.ONEAFTER) || gui.ist(SpacesComma.ONEAROUND))
 		{
 			token.spa.setNbrOfBlanks(1);
 		}
@@ -710,94 +605,76 @@ public class RulesSpaces
 
 	private static void shiftTokenAfterSQLMasterOrStructureKeyword(Token token)
 	{
-		bool flag = token.roleStmt.isInSQL();
-		if (!flag)
+		if (!token.roleStmt.isInSQL())
 		{
 			return;
 		}
-		flag = token.roleStmt.isInSmallSQL();
-		if (flag)
+		if (token.roleStmt.isInSmallSQL())
 		{
 			return;
 		}
-		flag = token.roleToken.isInComment();
-		if (flag)
+		if (token.roleToken.isInComment())
 		{
 			return;
 		}
-		flag = token.lbr.getNbrOfLinebreaksBeforeT() > 0;
-		if (flag)
+		if (token.lbr.getNbrOfLinebreaksBeforeT() > 0)
 		{
 			return;
 		}
 		Token lastLogical = token.getLastLogical();
-		flag = lastLogical.isAlso(KG.SQL_MASTER, KG.SQL_STRUCTURE);
-		if (!flag)
+		if (!lastLogical.isAlso(KG.SQL_MASTER, KG.SQL_STRUCTURE))
 		{
 			return;
 		}
-		flag = gui.ist(Option.ALI_RIGHTKEYWORD);
-		if (flag)
+		if (gui.ist(Option.ALI_RIGHTKEYWORD))
 		{
 			return;
 		}
-		flag = lastLogical.roleStmt.isEndSQL();
-		if (flag)
+		if (lastLogical.roleStmt.isEndSQL())
 		{
 			return;
 		}
-		flag = lastLogical.eq(KN.FROM) && gui.istnot(Option.LBB_FROM);
-		if (flag)
+		if (lastLogical.eq(KN.FROM) && gui.istnot(Option.LBB_FROM))
 		{
 			return;
 		}
-		flag = lastLogical.eq(KN.WHERE) && gui.istnot(Option.LBB_WHERE);
-		if (flag)
+		if (lastLogical.eq(KN.WHERE) && gui.istnot(Option.LBB_WHERE))
 		{
 			return;
 		}
-		flag = lastLogical.eq(KN.SET_IN_UPDATE) && gui.istnot(Option.LBB_SET_UPDATE);
-		if (flag)
+		if (lastLogical.eq(KN.SET_IN_UPDATE) && gui.istnot(Option.LBB_SET_UPDATE))
 		{
 			return;
 		}
-		flag = lastLogical.eq(KN.HAVING) && gui.istnot(Option.LBB_HAVING);
-		if (flag)
+		if (lastLogical.eq(KN.HAVING) && gui.istnot(Option.LBB_HAVING))
 		{
 			return;
 		}
-		flag = lastLogical.eq(KN.INTO_SQLSTRUCT) && gui.istnot(Option.LBB_INTO);
-		if (flag)
+		if (lastLogical.eq(KN.INTO_SQLSTRUCT) && gui.istnot(Option.LBB_INTO))
 		{
 			return;
 		}
-		flag = lastLogical.eq(KN.GROUP_BY) && gui.istnot(Option.LBB_GROUPBY);
-		if (flag)
+		if (lastLogical.eq(KN.GROUP_BY) && gui.istnot(Option.LBB_GROUPBY))
 		{
 			return;
 		}
-		flag = lastLogical.eq(KN.ORDER_BY) && gui.istnot(Option.LBB_ORDERBY);
-		if (flag)
+		if (lastLogical.eq(KN.ORDER_BY) && gui.istnot(Option.LBB_ORDERBY))
 		{
 			return;
 		}
-		flag = lastLogical.eq(KN.JOIN) && gui.istnot(Option.LBB_JOIN);
-		if (flag)
+		if (lastLogical.eq(KN.JOIN) && gui.istnot(Option.LBB_JOIN))
 		{
 			return;
 		}
-		flag = lastLogical.eq(KN.JOIN_ON, KN.JOIN_USING) && gui.istnot(Option.LBB_JOIN_ON);
-		if (flag)
+		if (lastLogical.eq(KN.JOIN_ON, KN.JOIN_USING) && gui.istnot(Option.LBB_JOIN_ON))
 		{
 			return;
 		}
-		flag = lastLogical.eq(KN.MERGE_USING_ON) && gui.istnot(Option.LBB_MERGE_ON);
-		if (flag)
+		if (lastLogical.eq(KN.MERGE_USING_ON) && gui.istnot(Option.LBB_MERGE_ON))
 		{
 			return;
 		}
-		flag = lastLogical.eq(KN.MERGE_USING) && gui.istnot(Option.LBB_MERGE_USING);
-		if (flag)
+		if (lastLogical.eq(KN.MERGE_USING) && gui.istnot(Option.LBB_MERGE_USING))
 		{
 			return;
 		}
@@ -813,16 +690,14 @@ public class RulesSpaces
 		}
 		int num3 = num;
 		int primaryIndent = lastLogical.ind.getPrimaryIndent();
-		flag = lastLogical.eq(KN.SELECT) && lastLogical.key.isSurroundedByBracket() && !gui.ist(Option.LBA_SELECTBRACKET) && gui.ist(Option.LBB_SELECTBRACKET);
-		if (flag)
+		if (lastLogical.eq(KN.SELECT) && lastLogical.key.isSurroundedByBracket() && !gui.ist(Option.LBA_SELECTBRACKET) && gui.ist(Option.LBB_SELECTBRACKET))
 		{
 			primaryIndent = lastLogical.getBracket().getStartToken()
 				.ind.getPrimaryIndent();
 			num3 += lastLogical.spa.getTotalNbrOfBlanks() + 1;
 		}
 		int num4 = token.ind.getPrimaryIndent() - primaryIndent - num3;
-		flag = num4 < 1;
-		if (flag)
+		if (num4 < 1)
 		{
 			token.spa.setNbrOfBlanks(1);
 			return;
@@ -833,30 +708,23 @@ public class RulesSpaces
 	private static void countCommasInBracketAndShift2ndTokenOfLineForParms(Token token)
 	{
 		Bracket bracket = token.getBracket();
-		bool flag = bracket.isSurroundsSPParms();
-		if (flag)
+		if (bracket.isSurroundsSPParms())
 		{
-			flag = bracket.getNbrCommas() == 0;
-			if (!flag)
+			if (bracket.getNbrCommas() != 0)
 			{
-				flag = token.roleToken.isInComment();
-				if (!flag)
+				if (!token.roleToken.isInComment())
 				{
-					flag = token.lbr.getNbrOfLinebreaksBeforeT() > 0;
-					if (!flag)
+					if (token.lbr.getNbrOfLinebreaksBeforeT() <= 0)
 					{
-						flag = token.getLastNonEmpty().lbr.getNbrOfLinebreaksBeforeT() == 0;
-						if (!flag)
+						if (token.getLastNonEmpty().lbr.getNbrOfLinebreaksBeforeT() != 0)
 						{
-							flag = token.eq("(");
-							if (flag)
+							if (token.eq("("))
 							{
 								bracket.setNowNbrCommas(0);
 							}
 							else
 							{
-								flag = token.eq(",");
-								if (flag)
+								if (token.eq(","))
 								{
 									bracket.increaseNowNbrCommas();
 								}
@@ -874,11 +742,9 @@ public class RulesSpaces
 
 	private static int extraSpaces2ndTokenParms(Token token)
 	{
-		bool flag = token.getLastNoComment().eq("(");
-		if (flag)
+		if (token.getLastNoComment().eq("("))
 		{
-			flag = gui.ist(Option.SP_IND_PARMBRACKET);
-			if (flag)
+			if (gui.ist(Option.SP_IND_PARMBRACKET))
 			{
 				return gui.getSpacesPerLvl() - token.spa.getTotalNbrOfBlanks() - 1;
 			}
@@ -890,8 +756,7 @@ public class RulesSpaces
 	public static void add1LineSQLSpace(Token token)
 	{
 		token.getNextNonEmpty().spa.setNbrOfBlanksMin(1);
-		bool flag = token.eqLc("from");
-		if (flag)
+		if (token.eqLc("from"))
 		{
 			token.getNextNonEmpty().spa.setNbrOfBlanksMax(1);
 		}
