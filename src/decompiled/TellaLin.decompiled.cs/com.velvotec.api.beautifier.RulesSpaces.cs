@@ -58,28 +58,18 @@ public class RulesSpaces
 		}
 		if (gui.ist(Option.ALI_RIGHTKEYWORD) && token.isAlso(KG.SQL_MASTER, KG.SQL_STRUCTURE))
 		{
-			int num2;
-			if (token.roleToken.isStartTokenGroup() && gui.get(Option.GEN_SQL_AUTO_IND).Equals("BIG"))
-			{
-				int num = token.group.getGroupLength();
-				num2 = num;
-			}
-			else
-			{
-				num2 = token.getText().Length;
-			}
-			int num3 = num2;
+			int keywordLength = token.roleToken.isStartTokenGroup() && gui.get(Option.GEN_SQL_AUTO_IND).Equals("BIG") ? token.group.getGroupLength() : token.getText().Length;
 			if (token.isAlso(KN.SELECT) && !gui.ist(Option.LBA_SELECTBRACKET) && token.key.isSurroundedByBracket())
 			{
-				num3++;
+				keywordLength++;
 				token.spa.setNbrOfBlanks(0);
 			}
 			int autoIndent = token.getSQL().getAutoIndent(token);
-			if (num3 >= autoIndent)
+			if (keywordLength >= autoIndent)
 			{
 				return;
 			}
-			token.ind.setNbrOfExtraIndent(autoIndent - num3 - 1);
+			token.ind.setNbrOfExtraIndent(autoIndent - keywordLength - 1);
 		}
 		else
 		{
@@ -93,9 +83,7 @@ public class RulesSpaces
 				|| (token.isAlso(KN.MERGE_WHEN_ANDOR) && gui.istnot(Option.IND_MERGEON_AND))
 				|| (token.isAlso(KN.MERGE_ON_ANDOR) && gui.istnot(Option.IND_MERGEON_AND)))
 			{
-				int num4 = token.getSQL().getAutoIndent(token);
-				int val = num4 - token.getText().Length - 1;
-				token.ind.setNbrOfExtraIndent(val);
+				token.ind.setNbrOfExtraIndent(token.getSQL().getAutoIndent(token) - token.getText().Length - 1);
 			}
 		}
 	}
@@ -678,31 +666,21 @@ public class RulesSpaces
 		{
 			return;
 		}
-		int num;
-		if (lastLogical.roleToken.isStartTokenGroup())
-		{
-			int num2 = lastLogical.group.getGroupLength();
-			num = num2;
-		}
-		else
-		{
-			num = lastLogical.getLengthWithoutBlanks();
-		}
-		int num3 = num;
+		int keywordLength = lastLogical.roleToken.isStartTokenGroup() ? lastLogical.group.getGroupLength() : lastLogical.getLengthWithoutBlanks();
 		int primaryIndent = lastLogical.ind.getPrimaryIndent();
 		if (lastLogical.eq(KN.SELECT) && lastLogical.key.isSurroundedByBracket() && !gui.ist(Option.LBA_SELECTBRACKET) && gui.ist(Option.LBB_SELECTBRACKET))
 		{
 			primaryIndent = lastLogical.getBracket().getStartToken()
 				.ind.getPrimaryIndent();
-			num3 += lastLogical.spa.getTotalNbrOfBlanks() + 1;
+			keywordLength += lastLogical.spa.getTotalNbrOfBlanks() + 1;
 		}
-		int num4 = token.ind.getPrimaryIndent() - primaryIndent - num3;
-		if (num4 < 1)
+		int gap = token.ind.getPrimaryIndent() - primaryIndent - keywordLength;
+		if (gap < 1)
 		{
 			token.spa.setNbrOfBlanks(1);
 			return;
 		}
-		token.spa.setNbrOfBlanks(num4);
+		token.spa.setNbrOfBlanks(gap);
 	}
 
 	private static void countCommasInBracketAndShift2ndTokenOfLineForParms(Token token)
