@@ -102,15 +102,15 @@ public class RulesSpaces
 		{
 			if (token.isAlso(KN.AND_OR_CASE) && token.getBracketLevel() == token.key.getAlignToken().getBracketLevel() && gui.istnot(Option.IND_CASE_ANDOR) && gui.ist(Option.LBB_CASE_ANDOR))
 			{
-				int num = token.getSQL().getAutoIndent(token);
+				int shift = token.getSQL().getAutoIndent(token);
 				if (gui.ist(Option.ALI_RIGHTKEYWORD))
 				{
-					num = Math.Max(num - 4 + token.getLengthWithoutBlanks(), 0);
-					token.ind.reduceNbrOfExtraIndent(num);
+					shift = Math.Max(shift - 4 + token.getLengthWithoutBlanks(), 0);
+					token.ind.reduceNbrOfExtraIndent(shift);
 				}
 				else
 				{
-					token.ind.reduceNbrOfExtraIndent(num);
+					token.ind.reduceNbrOfExtraIndent(shift);
 				}
 			}
 		}
@@ -273,10 +273,10 @@ public class RulesSpaces
 		}
 		else if (token.eq(")"))
 		{
-			Token nextNonEmpty2 = token.getNextNonEmpty();
+			Token nextNonEmpty = token.getNextNonEmpty();
 			if (gui.ist(SpacesBracket.NOAROUND))
 			{
-				nextNonEmpty2.spa.setNbrOfBlanks(0);
+				nextNonEmpty.spa.setNbrOfBlanks(0);
 				token.spa.setNbrOfBlanks(0);
 			}
 			if (gui.ist(SpacesBracket.ONEINSIDE))
@@ -289,11 +289,11 @@ public class RulesSpaces
 			if (gui.ist(SpacesBracket.ONEOUTSIDE))
 			{
 				token.spa.setNbrOfBlanks(0);
-				nextNonEmpty2.spa.setNbrOfBlanks(1);
+				nextNonEmpty.spa.setNbrOfBlanks(1);
 			}
 			if (gui.ist(SpacesBracket.ONEAROUND))
 			{
-				nextNonEmpty2.spa.setNbrOfBlanks(1);
+				nextNonEmpty.spa.setNbrOfBlanks(1);
 				if (!lineBreak)
 				{
 					token.spa.setNbrOfBlanks(1);
@@ -302,20 +302,20 @@ public class RulesSpaces
 		}
 		else if (token.eq(","))
 		{
-			Token nextNonEmpty3 = token.getNextNonEmpty();
+			Token nextNonEmpty = token.getNextNonEmpty();
 			if (gui.ist(SpacesComma.NOAROUND))
 			{
-				nextNonEmpty3.spa.setNbrOfBlanks(0);
+				nextNonEmpty.spa.setNbrOfBlanks(0);
 				token.spa.setNbrOfBlanks(0);
 			}
 			if (gui.ist(SpacesComma.ONEAFTER))
 			{
-				nextNonEmpty3.spa.setNbrOfBlanks(1);
+				nextNonEmpty.spa.setNbrOfBlanks(1);
 				token.spa.setNbrOfBlanks(0);
 			}
 			if (gui.ist(SpacesComma.ONEBEFORE))
 			{
-				nextNonEmpty3.spa.setNbrOfBlanks(0);
+				nextNonEmpty.spa.setNbrOfBlanks(0);
 				if (!lineBreak)
 				{
 					token.spa.setNbrOfBlanks(1);
@@ -323,7 +323,7 @@ public class RulesSpaces
 			}
 			if (gui.ist(SpacesComma.ONEAROUND))
 			{
-				nextNonEmpty3.spa.setNbrOfBlanks(1);
+				nextNonEmpty.spa.setNbrOfBlanks(1);
 				if (!lineBreak)
 				{
 					token.spa.setNbrOfBlanks(1);
@@ -368,37 +368,37 @@ public class RulesSpaces
 			return;
 		}
 		Token lastLogical = token.getLastLogical();
-		int val = gui.getSpacesPerLvl() - lastLogical.getText().Length;
+		int missingBlanks = gui.getSpacesPerLvl() - lastLogical.getText().Length;
 		if (lastLogical.eq("("))
 		{
 			if (token.isAlso(KN.CASE) && gui.ist(Option.LBB_OPENCASEBRACKET) && !gui.ist(Option.LBB_CASE) && !gui.ist(Option.LBA_OPENCASEBRACKET) && gui.ist(Option.IND_CASEBRACKET))
 			{
-				token.spa.setNbrOfBlanks(val);
+				token.spa.setNbrOfBlanks(missingBlanks);
 			}
 			else
 			{
 				if (token.isAlso(KN.SELECT) && !gui.ist(Option.LBA_SELECTBRACKET) && gui.ist(Option.IND_AFT_SELECTBR))
 				{
-					token.spa.setNbrOfBlanks(val);
+					token.spa.setNbrOfBlanks(missingBlanks);
 				}
 				else
 				{
 					Bracket bracket = lastLogical.getBracket();
 					if (bracket.isSurroundsCondition() && gui.ist(Option.IND_AFT_CONDITIONBR) && !gui.ist(Option.LBA_CONDITIONBRACKET))
 					{
-						token.spa.setNbrOfBlanks(val);
+						token.spa.setNbrOfBlanks(missingBlanks);
 					}
 					else
 					{
 						if (bracket.isSurroundsInsertValues() && gui.ist(Option.IND_INSERTBRACKET) && !gui.ist(Option.LBA_OPENINSERTBRACKET))
 						{
-							token.spa.setNbrOfBlanks(val);
+							token.spa.setNbrOfBlanks(missingBlanks);
 						}
 						else
 						{
 							if (bracket.isSurroundsAnalytic() && gui.ist(Option.IND_ANALYTICBRACKETINSIDE) && !gui.ist(Option.LBA_OPENANALYTICBRACKET))
 							{
-								token.spa.setNbrOfBlanks(val);
+								token.spa.setNbrOfBlanks(missingBlanks);
 							}
 							else
 							{
@@ -447,7 +447,7 @@ public class RulesSpaces
 		{
 			return false;
 		}
-		int num = token.getSQL().getAutoIndent(token) - lastLogical.getText().Length;
+		int gap = token.getSQL().getAutoIndent(token) - lastLogical.getText().Length;
 		if (lastLogical.isAlso(KN.CONCAT) && gui.ist(Option.LBA_CONCAT))
 		{
 			token.spa.setNbrOfBlanks(gui.getSpacesPerLvl());
@@ -472,8 +472,8 @@ public class RulesSpaces
 						{
 							if (token.ind.isIndent2Cursor())
 							{
-								token.ind.addPrimaryIndent(num - 1);
-								token.spa.setNbrOfBlanks(num);
+								token.ind.addPrimaryIndent(gap - 1);
+								token.spa.setNbrOfBlanks(gap);
 							}
 							else
 							{
@@ -502,7 +502,7 @@ public class RulesSpaces
 					{
 						return false;
 					}
-					token.spa.setNbrOfBlanks(Math.Max(1, num));
+					token.spa.setNbrOfBlanks(Math.Max(1, gap));
 				}
 			}
 		}
@@ -587,8 +587,8 @@ public class RulesSpaces
 
 	private static void calc2ndTokenGap(Token token, Token tokenLast)
 	{
-		int val = token.ind.getPrimaryIndent() - tokenLast.ind.getIndentTotal() - tokenLast.getLengthWithBlanks() - tokenLast.spa.getTotalNbrOfBlanks();
-		token.spa.setNbrOfBlanks(Math.Max(val, 1));
+		int gap = token.ind.getPrimaryIndent() - tokenLast.ind.getIndentTotal() - tokenLast.getLengthWithBlanks() - tokenLast.spa.getTotalNbrOfBlanks();
+		token.spa.setNbrOfBlanks(Math.Max(gap, 1));
 	}
 
 	private static void shiftTokenAfterSQLMasterOrStructureKeyword(Token token)
