@@ -165,9 +165,7 @@ namespace com.velvotec.api.tokens.token
 
 		public virtual bool areNextAdjacentTokensEq(Token token, string s)
 		{
-			int i = s.Length;
-
-			return s.Equals(getNextAdjacent(token, i));
+			return s.Equals(getNextAdjacent(token, s.Length));
 		}
 
 		public virtual bool areNextTokensAdjacent(Token token, int nbrSearch)
@@ -955,8 +953,7 @@ namespace com.velvotec.api.tokens.token
 
 		public virtual bool hasMoreTokens()
 		{
-			int i;
-			for (i = loopIndex + 1; i <= maxNbrOfTokens; i++)
+			for (int i = loopIndex + 1; i <= maxNbrOfTokens; i++)
 			{
 				if (tokenArrayList[i].isNotEmpty())
 				{
