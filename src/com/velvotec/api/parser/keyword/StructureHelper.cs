@@ -97,7 +97,7 @@ namespace com.velvotec.api.parser.keyword
                 token.key.addMatchedKeyword(kg, kn, ma);
                 token.key.setAlignToken(alignToken);
                 token.key.setStructStatus(Status.START);
-                token.key.setllastStructTokenNestingLevel((short)(getStructStack().Count - 1));
+                token.key.setLastStructTokenNestingLevel((short)(getStructStack().Count - 1));
 
                 lastStructKeyword = token;
 
@@ -124,7 +124,7 @@ namespace com.velvotec.api.parser.keyword
                 token.key.setAlignToken(structToken);
                 token.key.setStructStatus(Status.INSIDE);
                 token.key.setLastStructToken(lastStructKeyword);
-                token.key.setllastStructTokenNestingLevel((short)(getStructStack().Count - 1));
+                token.key.setLastStructTokenNestingLevel((short)(getStructStack().Count - 1));
 
                 lastStructKeyword = token;
 
@@ -182,7 +182,7 @@ namespace com.velvotec.api.parser.keyword
                 token.key.setAlignToken(structTokenPeekLast);
                 token.key.setStructStatus(Status.END);
                 token.key.setLastStructToken(lastStructKeyword);
-                token.key.setllastStructTokenNestingLevel((short)(getStructStack().Count - 1));
+                token.key.setLastStructTokenNestingLevel((short)(getStructStack().Count - 1));
 
                 lastStructKeyword = token;
 

@@ -36,7 +36,7 @@ namespace com.velvotec.api.tokens.token
         private Token endStructToken;
 
         private Token lastStructToken;
-        public void setllastStructTokenNestingLevel( short s)
+        public void setLastStructTokenNestingLevel( short s)
         {
             if( TokenDebug.isDebug())
                 token.dbg.addStack(s);     
