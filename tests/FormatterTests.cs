@@ -168,6 +168,8 @@ namespace TellaLin.Tests
             // the one command after IF without BEGIN is indented on all its lines
             output = Fmt.Run("if @a = 1\nselect a from t\nelse\nset @x = 1", "SRCE_DB=SQL Server");
             Assert.Equal(new[] { 8, 16, 8, 16, 0, 8 }, Fmt.Lines(output).Skip(1).Select(Fmt.Indent));
+            // the command ends at its semicolon: a comment after it stays outside
+            Assert.Equal(new[] { 8, 0, 0 }, Fmt.Lines(Fmt.Run("if @a = 1\nset @x = 1;\n-- c\nset @y = 2", "SRCE_DB=SQL Server")).Skip(1).Select(Fmt.Indent));
         }
 
         // Job 3

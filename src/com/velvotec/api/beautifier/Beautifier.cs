@@ -122,6 +122,10 @@ public class Beautifier
 				{
 					inCmdAfterIfWhile = prev.eq(KN.IF, KN.ELSE_IF, KN.WHILE);
 				}
+				else if (token.getLastNoComment().eq(";"))
+				{
+					inCmdAfterIfWhile = false;
+				}
 				if (inCmdAfterIfWhile || prev.eq(KN.IF, KN.ELSE_IF, KN.WHILE))
 				{
 					token.ind.addPrimaryIndent(gui.getSpacesPerLvl());
