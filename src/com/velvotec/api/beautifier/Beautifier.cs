@@ -118,15 +118,16 @@ public class Beautifier
 					continue;
 				}
 				bool cmdStart = token.eq(KG.SP_STMT_STARTER, KG.SQL_MASTER) && token.getBracketLevel() == prev.getBracketLevel();
+				bool afterIfWhile = prev.eq(KN.IF, KN.ELSE_IF, KN.WHILE);
 				if (cmdStart)
 				{
-					inCmdAfterIfWhile = prev.eq(KN.IF, KN.ELSE_IF, KN.WHILE);
+					inCmdAfterIfWhile = afterIfWhile;
 				}
 				else if (token.getLastNoComment().eq(";"))
 				{
 					inCmdAfterIfWhile = false;
 				}
-				if (inCmdAfterIfWhile || prev.eq(KN.IF, KN.ELSE_IF, KN.WHILE))
+				if (inCmdAfterIfWhile || afterIfWhile)
 				{
 					token.ind.addPrimaryIndent(gui.getSpacesPerLvl());
 				}
