@@ -49,6 +49,11 @@ namespace TellaLin.Tests
             dlg.renameActiveProfile("Mine");
             Assert.Equal("Mine", IniFile.getProfileName(2));
             Assert.Equal("Mine", dlg.copytoProfile2ToolStripMenuItem.Text);
+            // A comma, quote or backslash in a name survives the next save of profileNames.json.
+            dlg.renameActiveProfile("Oracle, \"C:\\sql\"");
+            dlg.activateProfile(3);
+            dlg.renameActiveProfile("Other");
+            Assert.Equal("Oracle, \"C:\\sql\"", IniFile.getProfileName(2));
         }
 
         [Fact]

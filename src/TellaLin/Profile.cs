@@ -12,7 +12,7 @@ namespace TellaLin
     /// </summary>
     public class Profile : OptionsApi
     {
-        private static readonly Regex pair = new Regex("\"((?:[^\"\\\\]|\\\\.)*)\"\\s*:\\s*\"((?:[^\"\\\\]|\\\\.)*)\"");
+        internal static readonly Regex pair = new Regex("\"((?:[^\"\\\\]|\\\\.)*)\"\\s*:\\s*\"((?:[^\"\\\\]|\\\\.)*)\"");
 
         public int Id { get; }
 

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace TellaLin
@@ -766,17 +767,12 @@ namespace TellaLin
                 string content = File.ReadAllText(namesPath).Trim();
                 if (!content.StartsWith("{") || !content.EndsWith("}")) return names;
 
-                content = content.Substring(1, content.Length - 2);
-                foreach (string pair in content.Split(','))
+                foreach (Match pair in Profile.pair.Matches(content))
                 {
-                    int colonIdx = pair.IndexOf(':');
-                    if (colonIdx >= 0)
-                    {
-                        string key = pair.Substring(0, colonIdx).Trim().Trim('"');
-                        string value = pair.Substring(colonIdx + 1).Trim().Trim('"');
-                        if (!string.IsNullOrEmpty(key))
-                            names[key] = value;
-                    }
+                    string key = Regex.Unescape(pair.Groups[1].Value);
+                    string value = Regex.Unescape(pair.Groups[2].Value);
+                    if (!string.IsNullOrEmpty(key))
+                        names[key] = value;
                 }
             }
             catch (Exception) { }
