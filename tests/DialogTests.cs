@@ -173,5 +173,23 @@ namespace TellaLin.Tests
             form.Close();
             Assert.True(Item(HotkeyForm.GetInstance(IniFile.SharedSettingsPath, dlg.profiles, dlg.profileButtons)).Checked);
         }
+
+        [Fact]
+        public void HotkeyFormatsTheClipboardWithTheChosenProfile()
+        {
+            NppStart.Run();
+            frmMyDlg dlg = Open();
+            HotkeyForm form = HotkeyForm.GetInstance(IniFile.SharedSettingsPath, dlg.profiles, dlg.profileButtons);
+            MethodInfo pressed = typeof(HotkeyForm).GetMethod("HotKeyPressed", BindingFlags.NonPublic | BindingFlags.Instance);
+            // Copy and paste are Windows' SendInput, which fails here; the read, format and write of the clipboard run.
+            new SetClipboardHelper(DataFormats.Text, "select a, b from t").Go();
+            pressed.Invoke(form, new object[] { null, EventArgs.Empty });
+            Assert.Equal(Fmt.Run(dlg.profiles[1], "select a, b from t"), Clipboard.GetText());
+            // A clipboard without text is left as it is, and the key press returns.
+            Clipboard.Clear();
+            Assert.True(System.Threading.Tasks.Task.Run(() => pressed.Invoke(form, new object[] { null, EventArgs.Empty })).Wait(10000));
+            Assert.False(Clipboard.ContainsText());
+            form.Close();
+        }
     }
 }

@@ -249,12 +249,12 @@ namespace DBeaver
 					{
 						debugOutput("t1_getClipboard: " + Thread.CurrentThread.ManagedThreadId.ToString());
 						idat = Clipboard.GetDataObject();
-						if (!idat.GetDataPresent(DataFormats.Text))
-							TextAusZwischenablage1 = "t1_getClipboaard ***Clipboard getdataobject not found***";
+						if (idat == null || !idat.GetDataPresent(DataFormats.Text))
+							TextAusZwischenablage1 = null;
 						else
 							TextAusZwischenablage1 = idat.GetData(DataFormats.UnicodeText).ToString();
 						debugOutput("t1_getClipboaard ok");
-						debugOutput("t1_getClipboaard Clipboard content:\n" + TextAusZwischenablage1.Length.ToString() +
+						debugOutput("t1_getClipboaard Clipboard content:\n" + TextAusZwischenablage1?.Length +
 							"\n------------------------------------");
 						success = true;
 					}
@@ -316,11 +316,6 @@ namespace DBeaver
 			debugOutput("t0_ctrlC After Join");
 			debugOutput("t0_ctrlC " + t0_ctrlC.ThreadState.ToString());
 
-			if (TextAusZwischenablage1 is null)
-			{
-				debugOutput("----- t0 TextAusZwischenablage1 == null---------");
-				return;
-			}
 			debugOutput("t0--Text in Clipboard: " + TextAusZwischenablage1);
 			debugOutput("----- t0_ctrlC ENDE---------");
 			while (t0_ctrlC.IsAlive) { debugOutput("t0_ctrlC Alive"); Thread.Sleep(100); }
@@ -334,6 +329,12 @@ namespace DBeaver
 			debugOutput("t1_getClipboard After Join");
 			debugOutput("........ t1_getClipboard ENDE ...........");
 			while (t1_getClipboard.IsAlive) { debugOutput("t1_getClipboard Alive"); Thread.Sleep(100); }
+
+			if (TextAusZwischenablage1 is null)
+			{
+				debugOutput("----- t1 TextAusZwischenablage1 == null---------");
+				return;
+			}
 
 			debugOutput("t1--Text in Clipboard: " + TextAusZwischenablage1);
 
