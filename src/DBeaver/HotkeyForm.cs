@@ -37,6 +37,9 @@ namespace DBeaver
 		[DllImport("user32.dll")]
 		internal static extern IntPtr GetClipboardData(uint uFormat);
 
+		[DllImport("user32.dll")]
+		internal static extern uint GetClipboardSequenceNumber();
+
 		public static HotkeyForm GetInstance(string path, Dictionary<int, Profile> profileWorkDictionary, Dictionary<int, ProfileButton> profileButtonDictionary)
 		{
 			if (openForm == null)
@@ -228,7 +231,10 @@ namespace DBeaver
 				{
 					debugOutput("t0_ctrlC: " + Thread.CurrentThread.ManagedThreadId.ToString());
 					InputSimulator inp = new InputSimulator();
+					uint clipboardNumber = GetClipboardSequenceNumber();
 					inp.Keyboard.ModifiedKeyStroke(WindowsInput.Native.VirtualKeyCode.CONTROL, WindowsInput.Native.VirtualKeyCode.VK_C);
+					// The foreground application copies when it reads the keys: wait up to a second for the clipboard to change.
+					for (int i = 0; i < 20 && GetClipboardSequenceNumber() == clipboardNumber; i++) Thread.Sleep(50);
 					debugOutput("t0_ctrlC OK");
 				}
 				catch (Exception ex)
