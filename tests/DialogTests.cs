@@ -123,6 +123,21 @@ namespace TellaLin.Tests
         }
 
         [Fact]
+        public void OptionEditorStopsAtZeroForCountsAndWidths()
+        {
+            NppStart.Run();
+            frmMyDlg dlg = Open();
+            var editors = (System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<Option, Control>>)typeof(frmMyDlg)
+                .GetField("editors", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
+            NumericUpDown initialIndent = (NumericUpDown)editors.Single(e => e.Key == Option.IND_INITIALVALUE).Value;
+            initialIndent.DownButton();
+            Assert.Equal("0", new Profile(dlg.getActiveProfile().Id).get(Option.IND_INITIALVALUE));
+            dlg.inputSQLTextBox.Text = "select a from t";
+            dlg.formatSQLButton.PerformClick();
+            Assert.Equal(Fmt.Run(dlg.getActiveProfile(), "select a from t"), dlg.outputSQLTextBox.Text);
+        }
+
+        [Fact]
         public void DialogStartRefusesLicence()
         {
             NppStart.Run();

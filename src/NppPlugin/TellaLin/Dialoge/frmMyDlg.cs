@@ -275,7 +275,7 @@ namespace TellaLin.Dialoge
             Type c = o.getOptionClass();
             Control e;
             if (c == typeof(bool)) e = new CheckBox { Text = o.ToString(), AutoSize = true };
-            else if (c == typeof(int)) e = new NumericUpDown { Minimum = -9999, Maximum = 99999, Width = 70 };
+            else if (c == typeof(int)) e = new NumericUpDown { Minimum = 0, Maximum = 99999, Width = 70 };
             else if (c == typeof(string)) e = new TextBox { Width = 170 };
             else
             {
