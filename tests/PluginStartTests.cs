@@ -70,6 +70,12 @@ namespace TellaLin.Tests
             IniFile.SetUseTeamProfile(false);
             Assert.False(IniFile.IsUseTeamProfile());
             Assert.Equal("Profile 2", IniFile.getProfileName(2));
+            // settings.json is shared with the other tools, which may write it on one line.
+            string settings = Path.Combine(IniFile.SharedBasePath, "settings.json");
+            File.WriteAllText(settings, "{\"VSCode_useTeamProfile\": false, \"Npp_useTeamProfile\": true}");
+            Assert.True(IniFile.IsUseTeamProfile());
+            File.WriteAllText(settings, "{\"Npp_useTeamProfile\": false, \"VSCode_useTeamProfile\": true}");
+            Assert.False(IniFile.IsUseTeamProfile());
         }
 
         [Fact]

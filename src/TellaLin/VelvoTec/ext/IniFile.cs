@@ -669,7 +669,7 @@ namespace TellaLin
                     if (keyIdx >= 0)
                     {
                         return content.IndexOf("true", keyIdx, StringComparison.OrdinalIgnoreCase) >= 0 &&
-                               content.IndexOf("true", keyIdx, StringComparison.OrdinalIgnoreCase) < content.IndexOf('\n', keyIdx + 1);
+                               content.IndexOf("true", keyIdx, StringComparison.OrdinalIgnoreCase) < content.IndexOfAny(new[] { ',', '\n', '}' }, keyIdx);
                     }
                 }
             }
