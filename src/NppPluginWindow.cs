@@ -23,8 +23,8 @@ namespace TellaLin
     {
         private string text;
         private int color;
-        private short lengthANSI;
-        private short lengthUTF8;
+        private int lengthANSI;
+        private int lengthUTF8;
         private int positionUTF8;
         private int positionANSI;
         private bool addedAlignmnetSpaces;
@@ -76,7 +76,7 @@ namespace TellaLin
             return positionUTF8;
         }
 
-        public virtual void setLengthANSI(short i)
+        public virtual void setLengthANSI(int i)
         {
             lengthANSI = i;
         }
@@ -85,7 +85,7 @@ namespace TellaLin
         {
             return lengthUTF8;
         }
-        public virtual void setLengthUTF8(short i)
+        public virtual void setLengthUTF8(int i)
         {
             lengthUTF8 = i;
         }

@@ -386,6 +386,10 @@ namespace TellaLin.Tests
             // a comment that ends the input keeps one colour to its end
             NppTokenList trailing = new OutputSQLNpp(Fmt.Formatter("select a from t /* c */").getTokenlist()).getFormattedSQLinNppTokenList();
             Assert.Equal(trailing.First(t => t.getText() == "/*").getColor(), trailing.First(t => t.getText() == "*/").getColor());
+            // a literal of more than 32767 bytes keeps its length
+            string literal = "'" + new string('x', 40000) + "'";
+            NppTokenList longLiteral = new OutputSQLNpp(Fmt.Formatter("select " + literal + " from t").getTokenlist()).getFormattedSQLinNppTokenList();
+            Assert.Equal(literal.Length, longLiteral.Single(t => t.getText() == literal).getLength(0));
         }
 
         // Job 7

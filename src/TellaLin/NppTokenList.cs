@@ -18,8 +18,8 @@ namespace TellaLin
             NppToken t = new NppToken(text, colorGroup.getOrdinal());
             int lengthANSI = Encoding.Default.GetByteCount(text);
             int lengthUTF8 = Encoding.UTF8.GetByteCount(text);
-            t.setLengthANSI((short)lengthANSI);
-            t.setLengthUTF8((short)lengthUTF8);
+            t.setLengthANSI(lengthANSI);
+            t.setLengthUTF8(lengthUTF8);
             t.setPositionANSI(positionANSI);
             t.setPositionUTF8(positionUTF8);
             positionANSI += lengthANSI;
