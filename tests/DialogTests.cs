@@ -168,6 +168,10 @@ namespace TellaLin.Tests
             NppStart.Run();
             FeedbackForm form = new FeedbackForm("SELECT 1", new Profile(2).toJson(), 2, false);
             form.Show();
+            // Enter in the description starts a new line; it does not send the report.
+            TextBox description = (TextBox)typeof(FeedbackForm).GetField("txtDescription", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            Message enter = Message.Create(description.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero);
+            AnswerMessageBoxes(() => Assert.False(description.PreProcessMessage(ref enter)));
             AnswerMessageBoxes(() => typeof(FeedbackForm).GetMethod("btnSend_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty }));
             string report = File.ReadAllText(Directory.GetFiles(Path.Combine(IniFile.SharedBasePath, "Export")).Single());
             Assert.Contains("SELECT 1", report);

@@ -326,6 +326,7 @@ namespace TellaLin.Dialoge.SubDialoge
             // txtDescription
             this.txtDescription.Location = new Point(12, 96);
             this.txtDescription.Multiline = true;
+            this.txtDescription.AcceptsReturn = true;
             this.txtDescription.Name      = "txtDescription";
             this.txtDescription.ScrollBars = ScrollBars.Vertical;
             this.txtDescription.Size      = new Size(560, 180);
