@@ -22,13 +22,13 @@ namespace TellaLin.Tests
             return Application.OpenForms.OfType<frmMyDlg>().Single();
         }
 
-        // Closes the message boxes a form shows while the test drives it.
+        // Closes the message boxes and the common dialogs (cancelled) a form shows while the test drives it.
         private static void AnswerMessageBoxes(Action action)
         {
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList()) f.Close();
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox") || f.GetType().Name == "DialogForm").ToList()) f.Close();
             };
             timer.Start();
             try { action(); } finally { timer.Dispose(); }
@@ -99,6 +99,10 @@ namespace TellaLin.Tests
             string team = Path.Combine(dir, "team");
             Directory.CreateDirectory(team);
             frmMyDlg dlg = Open();
+            // Team chosen without a folder, and the folder picker cancelled: the dialog stays local and says so.
+            AnswerMessageBoxes(() => dlg.teamRadioButton.Checked = true);
+            Assert.True(dlg.localRadioButton.Checked);
+            Assert.Equal("No team profile folder set.", dlg.statusLabel.Text);
             dlg.setTeamProfileFolder(team);
             dlg.teamRadioButton.Checked = true;
             Assert.True(IniFile.IsUseTeamProfile());

@@ -150,8 +150,8 @@ namespace TellaLin.Dialoge
             if (team && !IniFile.IsTeamProfileDirectoryAvailable()) chooseTeamFolder();
             if (team && !IniFile.IsTeamProfileDirectoryAvailable())
             {
-                statusLabel.Text = "No team profile folder set.";
                 localRadioButton.Checked = true;
+                statusLabel.Text = "No team profile folder set.";
                 return;
             }
             IniFile.SetUseTeamProfile(team);
