@@ -10,7 +10,7 @@ namespace Kbg.NppPluginNET.PluginInfrastructure
         NPPM_DMMREGASDCKDLG = NPPMSG + 33,
         NPPM_GETPLUGINSCONFIGDIR = NPPMSG + 46,
         NPPM_GETCURRENTBUFFERID = NPPMSG + 60,
-        NPPM_GETBUFFERENCODING = NPPMSG + 64
+        NPPM_GETBUFFERENCODING = NPPMSG + 66
     }
 
     // A docking dialog's registration (Notepad++'s tTbData).
