@@ -93,7 +93,7 @@ namespace DBeaver
 					{
 						string line = reader.ReadLine();
 						if (line.StartsWith("hkmodifiers=")) { keyCounter++; line = line.Replace("hkmodifiers=", ""); modifierArray = line.Split(','); }
-						if (line.StartsWith("hkkey=")) { keyCounter++; line = line.Replace("hkkey=", ""); key = line.ToString(); }
+						if (line.StartsWith("hkkey=")) { keyCounter++; line = line.Replace("hkkey=", ""); key = line; }
 						if (line.StartsWith("startmin="))
 						{
 							line = line.Replace("startmin=", "");
@@ -175,7 +175,7 @@ namespace DBeaver
 		private void tbHotKey_KeyDown(object sender, KeyEventArgs e)
 		{
 			e.SuppressKeyPress = true;
-			if (e.Modifiers != 0)
+			if (e.Modifiers != Keys.None)
 			{
 				Keys key = Keys.None;
 				KeyModifiers modifiers = HotKeyRegister.GetModifiers(e.KeyData, out key);
@@ -201,7 +201,6 @@ namespace DBeaver
 				btnUnregister.Enabled = true;
 				registertextBox.Text = "Hotkey OK";
 				registertextBox.ForeColor = System.Drawing.Color.DarkGreen;
-				autoregisterHotkeyWhenApplicationStartsToolStripMenuItem.Enabled = true;
 				autoregisterHotkeyWhenApplicationStartsToolStripMenuItem.Enabled = true;
 				startApplicationMinimizedToolStripMenuItem.Enabled = true;
 				startApplicationWhenWindowsStartsToolStripMenuItem.Enabled = true;
@@ -429,8 +428,6 @@ namespace DBeaver
 				writer.WriteLine("startmin=" + startMinimized.ToString());
 				writer.WriteLine("autoregister=" + autoRegister.ToString());
 				writer.WriteLine("windowsstart=" + windowsStart.ToString());
-				//Close the file
-				writer.Close();
 			}
 		}
 		private void addWindowsStart()
