@@ -23,7 +23,7 @@ namespace DBeaver
 		private Dictionary<int, ProfileButton> profileButton;
 		private Dictionary<int, Profile> profileWork;
 		string lastClipboardText = "";
-		string TextAusZwischenablage1 = "";
+		string clipboardText = "";
 
 		[DllImport("user32.dll")]
 		internal static extern bool OpenClipboard(IntPtr hWndNewOwner);
@@ -239,7 +239,7 @@ namespace DBeaver
 				catch (Exception ex)
 				{
 					debugOutput("t0_ctrlC not OK");
-					TextAusZwischenablage1 = "*** Control-C Exception \n" + ex.ToString();
+					clipboardText = "*** Control-C Exception \n" + ex.ToString();
 				}
 				debugOutput("t0_ctrlC fertig Thread");
 			});
@@ -255,11 +255,11 @@ namespace DBeaver
 						debugOutput("t1_getClipboard: " + Thread.CurrentThread.ManagedThreadId.ToString());
 						idat = Clipboard.GetDataObject();
 						if (idat == null || !idat.GetDataPresent(DataFormats.Text))
-							TextAusZwischenablage1 = null;
+							clipboardText = null;
 						else
-							TextAusZwischenablage1 = idat.GetData(DataFormats.UnicodeText).ToString();
+							clipboardText = idat.GetData(DataFormats.UnicodeText).ToString();
 						debugOutput("t1_getClipboaard ok");
-						debugOutput("t1_getClipboaard Clipboard content:\n" + TextAusZwischenablage1?.Length +
+						debugOutput("t1_getClipboaard Clipboard content:\n" + clipboardText?.Length +
 							"\n------------------------------------");
 						success = true;
 					}
@@ -267,7 +267,7 @@ namespace DBeaver
 					{
 						Thread.Sleep(100);
 						threadEx = ex;
-						TextAusZwischenablage1 = ex.ToString();
+						clipboardText = ex.ToString();
 						debugOutput("t1_getClipboaard not ok!!!!!!!!!!! --> catch Exception");
 						debugOutput(ex.ToString());
 					}
@@ -305,10 +305,10 @@ namespace DBeaver
 				}
 				debugOutput("t4_ctrlV fertig Thread");
 			});
-			doItAgain(t0_ctrlC, t1_getClipboard, t3_setClipBoard, t4_ctrlV);
+			copyFormatAndPaste(t0_ctrlC, t1_getClipboard, t3_setClipBoard, t4_ctrlV);
 
 		}
-		private void doItAgain(Thread t0_ctrlC, Thread t1_getClipboard, Thread t3_setClipBoard, Thread t4_ctrlV)
+		private void copyFormatAndPaste(Thread t0_ctrlC, Thread t1_getClipboard, Thread t3_setClipBoard, Thread t4_ctrlV)
 		{   // ********* t0 ControlC
 			debugOutput("*****************************************************************************************");
 			debugOutput("----- t0_ctrlC Before Start -----------");
@@ -321,7 +321,7 @@ namespace DBeaver
 			debugOutput("t0_ctrlC After Join");
 			debugOutput("t0_ctrlC " + t0_ctrlC.ThreadState.ToString());
 
-			debugOutput("t0--Text in Clipboard: " + TextAusZwischenablage1);
+			debugOutput("t0--Text in Clipboard: " + clipboardText);
 			debugOutput("----- t0_ctrlC ENDE---------");
 			while (t0_ctrlC.IsAlive) { debugOutput("t0_ctrlC Alive"); Thread.Sleep(100); }
 
@@ -335,18 +335,18 @@ namespace DBeaver
 			debugOutput("........ t1_getClipboard ENDE ...........");
 			while (t1_getClipboard.IsAlive) { debugOutput("t1_getClipboard Alive"); Thread.Sleep(100); }
 
-			if (TextAusZwischenablage1 is null)
+			if (clipboardText is null)
 			{
-				debugOutput("----- t1 TextAusZwischenablage1 == null---------");
+				debugOutput("----- t1 clipboardText == null---------");
 				return;
 			}
 
-			debugOutput("t1--Text in Clipboard: " + TextAusZwischenablage1);
+			debugOutput("t1--Text in Clipboard: " + clipboardText);
 
 			// ********** Format the content
 			debugOutput("# # # # # # # # Format START # # # # # # # # #");
 			SQLFormatter sqlformatter = new SQLFormatter(profileWork[activeProfileId]);
-			sqlformatter.formatSQL(TextAusZwischenablage1);
+			sqlformatter.formatSQL(clipboardText);
 			formattedSQLstring = sqlformatter.getFormattedSQLinString();
 			lastClipboardText = formattedSQLstring;
 			debugOutput("Format ok");
