@@ -16,32 +16,32 @@ namespace TellaLin.Forms
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(checkVersion2));
-            this.check32BitVersionButton = new System.Windows.Forms.Button();
+            this.checkServerVersionButton = new System.Windows.Forms.Button();
             this.downloadButton = new System.Windows.Forms.Button();
             this.currentVersionlabel = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
+            this.installInstructionsButton = new System.Windows.Forms.Button();
             this.seeHistorybutton = new System.Windows.Forms.Button();
-            this.server32bitVersionTextBox = new System.Windows.Forms.TextBox();
+            this.serverVersionTextBox = new System.Windows.Forms.TextBox();
             this.currentVersionTextBox = new System.Windows.Forms.TextBox();
             this.label3 = new System.Windows.Forms.Label();
             this.progbar = new System.Windows.Forms.ProgressBar();
             this.label1 = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
-            // check32BitVersionButton
+            // checkServerVersionButton
             // 
-            this.check32BitVersionButton.AutoSize = true;
-            this.check32BitVersionButton.BackColor = System.Drawing.SystemColors.ButtonFace;
-            this.check32BitVersionButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.check32BitVersionButton.Location = new System.Drawing.Point(87, 277);
-            this.check32BitVersionButton.Margin = new System.Windows.Forms.Padding(6);
-            this.check32BitVersionButton.Name = "check32BitVersionButton";
-            this.check32BitVersionButton.Padding = new System.Windows.Forms.Padding(4);
-            this.check32BitVersionButton.Size = new System.Drawing.Size(300, 60);
-            this.check32BitVersionButton.TabIndex = 13;
-            this.check32BitVersionButton.Text = "Check Server Version";
-            this.check32BitVersionButton.UseVisualStyleBackColor = false;
-            this.check32BitVersionButton.Click += new System.EventHandler(this.check32BitVersionButton_Click);
+            this.checkServerVersionButton.AutoSize = true;
+            this.checkServerVersionButton.BackColor = System.Drawing.SystemColors.ButtonFace;
+            this.checkServerVersionButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.checkServerVersionButton.Location = new System.Drawing.Point(87, 277);
+            this.checkServerVersionButton.Margin = new System.Windows.Forms.Padding(6);
+            this.checkServerVersionButton.Name = "checkServerVersionButton";
+            this.checkServerVersionButton.Padding = new System.Windows.Forms.Padding(4);
+            this.checkServerVersionButton.Size = new System.Drawing.Size(300, 60);
+            this.checkServerVersionButton.TabIndex = 13;
+            this.checkServerVersionButton.Text = "Check Server Version";
+            this.checkServerVersionButton.UseVisualStyleBackColor = false;
+            this.checkServerVersionButton.Click += new System.EventHandler(this.checkServerVersionButton_Click);
             // 
             // downloadButton
             // 
@@ -56,7 +56,7 @@ namespace TellaLin.Forms
             this.downloadButton.TabIndex = 11;
             this.downloadButton.Text = "Download Server Version";
             this.downloadButton.UseVisualStyleBackColor = false;
-            this.downloadButton.Click += new System.EventHandler(this.downloadButton_Click_1);
+            this.downloadButton.Click += new System.EventHandler(this.downloadButton_Click);
             // 
             // currentVersionlabel
             // 
@@ -71,22 +71,22 @@ namespace TellaLin.Forms
             this.currentVersionlabel.Text = "Installed Version";
             this.currentVersionlabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // button1
+            // installInstructionsButton
             // 
-            this.button1.AutoSize = true;
-            this.button1.BackColor = System.Drawing.Color.Beige;
-            this.button1.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.button1.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.button1.Location = new System.Drawing.Point(87, 516);
-            this.button1.Margin = new System.Windows.Forms.Padding(6);
-            this.button1.Name = "button1";
-            this.button1.Padding = new System.Windows.Forms.Padding(4);
-            this.button1.Size = new System.Drawing.Size(300, 60);
-            this.button1.TabIndex = 23;
-            this.button1.Text = "Install Instructions";
-            this.button1.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.button1.UseVisualStyleBackColor = false;
-            this.button1.Click += new System.EventHandler(this.button1_Click_1);
+            this.installInstructionsButton.AutoSize = true;
+            this.installInstructionsButton.BackColor = System.Drawing.Color.Beige;
+            this.installInstructionsButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.installInstructionsButton.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.installInstructionsButton.Location = new System.Drawing.Point(87, 516);
+            this.installInstructionsButton.Margin = new System.Windows.Forms.Padding(6);
+            this.installInstructionsButton.Name = "installInstructionsButton";
+            this.installInstructionsButton.Padding = new System.Windows.Forms.Padding(4);
+            this.installInstructionsButton.Size = new System.Drawing.Size(300, 60);
+            this.installInstructionsButton.TabIndex = 23;
+            this.installInstructionsButton.Text = "Install Instructions";
+            this.installInstructionsButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.installInstructionsButton.UseVisualStyleBackColor = false;
+            this.installInstructionsButton.Click += new System.EventHandler(this.installInstructionsButton_Click);
             // 
             // seeHistorybutton
             // 
@@ -104,19 +104,19 @@ namespace TellaLin.Forms
             this.seeHistorybutton.Text = "History";
             this.seeHistorybutton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.seeHistorybutton.UseVisualStyleBackColor = false;
-            this.seeHistorybutton.Click += new System.EventHandler(this.button1_Click);
+            this.seeHistorybutton.Click += new System.EventHandler(this.seeHistorybutton_Click);
             // 
-            // server32bitVersionTextBox
+            // serverVersionTextBox
             // 
-            this.server32bitVersionTextBox.BackColor = System.Drawing.SystemColors.Window;
-            this.server32bitVersionTextBox.Enabled = false;
-            this.server32bitVersionTextBox.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.server32bitVersionTextBox.Location = new System.Drawing.Point(436, 200);
-            this.server32bitVersionTextBox.Margin = new System.Windows.Forms.Padding(20, 6, 6, 6);
-            this.server32bitVersionTextBox.Name = "server32bitVersionTextBox";
-            this.server32bitVersionTextBox.Size = new System.Drawing.Size(271, 39);
-            this.server32bitVersionTextBox.TabIndex = 16;
-            this.server32bitVersionTextBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.serverVersionTextBox.BackColor = System.Drawing.SystemColors.Window;
+            this.serverVersionTextBox.Enabled = false;
+            this.serverVersionTextBox.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.serverVersionTextBox.Location = new System.Drawing.Point(436, 200);
+            this.serverVersionTextBox.Margin = new System.Windows.Forms.Padding(20, 6, 6, 6);
+            this.serverVersionTextBox.Name = "serverVersionTextBox";
+            this.serverVersionTextBox.Size = new System.Drawing.Size(271, 39);
+            this.serverVersionTextBox.TabIndex = 16;
+            this.serverVersionTextBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             // 
             // currentVersionTextBox
             // 
@@ -171,12 +171,12 @@ namespace TellaLin.Forms
             this.ClientSize = new System.Drawing.Size(811, 748);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.seeHistorybutton);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.installInstructionsButton);
             this.Controls.Add(this.currentVersionlabel);
-            this.Controls.Add(this.check32BitVersionButton);
+            this.Controls.Add(this.checkServerVersionButton);
             this.Controls.Add(this.currentVersionTextBox);
             this.Controls.Add(this.label3);
-            this.Controls.Add(this.server32bitVersionTextBox);
+            this.Controls.Add(this.serverVersionTextBox);
             this.Controls.Add(this.downloadButton);
             this.Controls.Add(this.progbar);
             this.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -189,13 +189,13 @@ namespace TellaLin.Forms
             this.PerformLayout();
         }
 
-        private System.Windows.Forms.Button check32BitVersionButton;
+        private System.Windows.Forms.Button checkServerVersionButton;
         private System.Windows.Forms.Button downloadButton;
         private System.Windows.Forms.Label currentVersionlabel;
-        private System.Windows.Forms.TextBox server32bitVersionTextBox;
+        private System.Windows.Forms.TextBox serverVersionTextBox;
         private System.Windows.Forms.TextBox currentVersionTextBox;
         private System.Windows.Forms.Button seeHistorybutton;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button installInstructionsButton;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.ProgressBar progbar;
         private System.Windows.Forms.Label label1;

@@ -19,12 +19,12 @@ namespace TellaLin.Forms
             currentVersionTextBox.Text = _currentVersion.ToString();
 
         }
-        private async void check32BitVersionButton_Click(object sender, EventArgs e)
+        private async void checkServerVersionButton_Click(object sender, EventArgs e)
         {
             await CheckVersionAsync(@"https://www.vendor.example/app/VelvoTecDesktop.exe",
                                     "VelvoTecDesktop.exe",
-                                    server32bitVersionTextBox,
-                                    check32BitVersionButton,
+                                    serverVersionTextBox,
+                                    checkServerVersionButton,
                                     progbar);
         }
 
@@ -135,7 +135,7 @@ namespace TellaLin.Forms
             }
         }
 
-        private void downloadButton_Click_1(object sender, EventArgs e)
+        private void downloadButton_Click(object sender, EventArgs e)
         {
             var folderBrowserDialog = new FolderBrowserDialog
             {
@@ -174,12 +174,12 @@ namespace TellaLin.Forms
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void seeHistorybutton_Click(object sender, EventArgs e)
         {
             System.Diagnostics.Process.Start("https://www.vendor.example/npp-history");
         }
 
-        private void button1_Click_1(object sender, EventArgs e)
+        private void installInstructionsButton_Click(object sender, EventArgs e)
         {
             System.Diagnostics.Process.Start("https://www.vendor.example/download-sql-formatter-windows-app/");
         }
@@ -187,7 +187,7 @@ namespace TellaLin.Forms
         private void checkVersion2_Load(object sender, EventArgs e)
         {
             // Force focus to the first button
-            check32BitVersionButton.Focus();
+            checkServerVersionButton.Focus();
         }
     }
 }
