@@ -17,7 +17,7 @@ namespace TellaLin
         public static string SharedLicensePath { get; private set; } = null;
         public static string SharedSettingsPath { get; private set; } = null;
         public static string SharedLicenseFileName { get; private set; } = null;
-        private static string SharedMigrationFileName { get; set; } = null;
+        private static string SharedSettingsJsonFileName { get; set; } = null;
 
         public static string IniFilePath { get; set; } = null;
         public static string IniFileName { get; set; } = null;
@@ -67,7 +67,7 @@ namespace TellaLin
             SharedLicensePath = Path.Combine(SharedBasePath, "License");
             SharedSettingsPath = Path.Combine(SharedBasePath, "Settings");
             SharedLicenseFileName = Path.Combine(SharedLicensePath, "license.cfg");
-            SharedMigrationFileName = Path.Combine(SharedBasePath, "settings.json");
+            SharedSettingsJsonFileName = Path.Combine(SharedBasePath, "settings.json");
 
             // Ensure shared directories exist
             EnsureDirectoryExists(SharedBasePath);
@@ -243,10 +243,10 @@ namespace TellaLin
         /// </summary>
         private static bool IsMigrationDone()
         {
-            if (!File.Exists(SharedMigrationFileName)) return false;
+            if (!File.Exists(SharedSettingsJsonFileName)) return false;
             try
             {
-                string content = File.ReadAllText(SharedMigrationFileName);
+                string content = File.ReadAllText(SharedSettingsJsonFileName);
                 return content.Contains("\"" + MigrationKey + "\"") && content.Contains("\"true\"");
             }
             catch { return false; }
@@ -260,8 +260,8 @@ namespace TellaLin
             try
             {
                 string content = "{}";
-                if (File.Exists(SharedMigrationFileName))
-                    content = File.ReadAllText(SharedMigrationFileName);
+                if (File.Exists(SharedSettingsJsonFileName))
+                    content = File.ReadAllText(SharedSettingsJsonFileName);
 
                 if (!content.Contains("\"" + MigrationKey + "\""))
                 {
@@ -274,7 +274,7 @@ namespace TellaLin
                         content = "{\n  \"" + MigrationKey + "\": \"true\"\n}";
                 }
 
-                File.WriteAllText(SharedMigrationFileName, content);
+                File.WriteAllText(SharedSettingsJsonFileName, content);
             }
             catch (Exception) { }
         }
@@ -599,9 +599,9 @@ namespace TellaLin
         {
             try
             {
-                if (File.Exists(SharedMigrationFileName))
+                if (File.Exists(SharedSettingsJsonFileName))
                 {
-                    string content = File.ReadAllText(SharedMigrationFileName);
+                    string content = File.ReadAllText(SharedSettingsJsonFileName);
                     int keyIdx = content.IndexOf("\"teamProfileDirectory\"");
                     if (keyIdx >= 0)
                     {
@@ -630,8 +630,8 @@ namespace TellaLin
             try
             {
                 string content = "{}";
-                if (File.Exists(SharedMigrationFileName))
-                    content = File.ReadAllText(SharedMigrationFileName);
+                if (File.Exists(SharedSettingsJsonFileName))
+                    content = File.ReadAllText(SharedSettingsJsonFileName);
 
                 string escaped = (dirPath ?? "").Replace("\\", "\\\\");
                 if (content.Contains("\"teamProfileDirectory\""))
@@ -652,7 +652,7 @@ namespace TellaLin
                     else
                         content = "{\n  \"teamProfileDirectory\": \"" + escaped + "\"\n}";
                 }
-                File.WriteAllText(SharedMigrationFileName, content);
+                File.WriteAllText(SharedSettingsJsonFileName, content);
             }
             catch (Exception) { }
         }
@@ -662,9 +662,9 @@ namespace TellaLin
             try
             {
                 string key = "\"" + TOOL_NAME + "_useTeamProfile\"";
-                if (File.Exists(SharedMigrationFileName))
+                if (File.Exists(SharedSettingsJsonFileName))
                 {
-                    string content = File.ReadAllText(SharedMigrationFileName);
+                    string content = File.ReadAllText(SharedSettingsJsonFileName);
                     int keyIdx = content.IndexOf(key);
                     if (keyIdx >= 0)
                     {
@@ -682,8 +682,8 @@ namespace TellaLin
             try
             {
                 string content = "{}";
-                if (File.Exists(SharedMigrationFileName))
-                    content = File.ReadAllText(SharedMigrationFileName);
+                if (File.Exists(SharedSettingsJsonFileName))
+                    content = File.ReadAllText(SharedSettingsJsonFileName);
 
                 string key = TOOL_NAME + "_useTeamProfile";
                 string jsonKey = "\"" + key + "\"";
@@ -708,7 +708,7 @@ namespace TellaLin
                     else
                         content = "{\n  " + jsonKey + ": " + val + "\n}";
                 }
-                File.WriteAllText(SharedMigrationFileName, content);
+                File.WriteAllText(SharedSettingsJsonFileName, content);
             }
             catch (Exception) { }
         }
