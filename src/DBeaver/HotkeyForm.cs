@@ -20,8 +20,8 @@ namespace DBeaver
 		MenuStrip menuStrip1;
 		private static HotkeyForm openForm;
 		private int activeProfileId;
-		private Dictionary<int, ProfileButton> profileButton;
-		private Dictionary<int, Profile> profileWork;
+		private Dictionary<int, ProfileButton> profileButtons;
+		private Dictionary<int, Profile> profiles;
 		string lastClipboardText = "";
 		string clipboardText = "";
 
@@ -51,25 +51,25 @@ namespace DBeaver
 
 		private HotkeyForm(string path, Dictionary<int, Profile> profileWorkDictionary, Dictionary<int, ProfileButton> profileButtonDictionary)
 		{
-			profileWork = profileWorkDictionary;
-			profileButton = profileButtonDictionary;
+			profiles = profileWorkDictionary;
+			profileButtons = profileButtonDictionary;
 			InitializeComponent();
-			profileu1button.Text = profileButton[1].ButtonText;
-			profileu2button.Text = profileButton[2].ButtonText;
-			profileu3button.Text = profileButton[3].ButtonText;
-			profileu4button.Text = profileButton[4].ButtonText;
-			profileu5button.Text = profileButton[5].ButtonText;
-			profileu1button.ForeColor = profileButton[1].GuiColor;
-			profileu2button.ForeColor = profileButton[2].GuiColor;
-			profileu3button.ForeColor = profileButton[3].GuiColor;
-			profileu4button.ForeColor = profileButton[4].GuiColor;
-			profileu5button.ForeColor = profileButton[5].GuiColor;
-			profileu1button.FlatAppearance.BorderColor = profileButton[1].GuiColor;
-			profileu2button.FlatAppearance.BorderColor = profileButton[2].GuiColor;
-			profileu3button.FlatAppearance.BorderColor = profileButton[3].GuiColor;
-			profileu4button.FlatAppearance.BorderColor = profileButton[4].GuiColor;
-			profileu5button.FlatAppearance.BorderColor = profileButton[5].GuiColor;
-			activateProfile(profileButton[1]);
+			profileu1button.Text = profileButtons[1].ButtonText;
+			profileu2button.Text = profileButtons[2].ButtonText;
+			profileu3button.Text = profileButtons[3].ButtonText;
+			profileu4button.Text = profileButtons[4].ButtonText;
+			profileu5button.Text = profileButtons[5].ButtonText;
+			profileu1button.ForeColor = profileButtons[1].GuiColor;
+			profileu2button.ForeColor = profileButtons[2].GuiColor;
+			profileu3button.ForeColor = profileButtons[3].GuiColor;
+			profileu4button.ForeColor = profileButtons[4].GuiColor;
+			profileu5button.ForeColor = profileButtons[5].GuiColor;
+			profileu1button.FlatAppearance.BorderColor = profileButtons[1].GuiColor;
+			profileu2button.FlatAppearance.BorderColor = profileButtons[2].GuiColor;
+			profileu3button.FlatAppearance.BorderColor = profileButtons[3].GuiColor;
+			profileu4button.FlatAppearance.BorderColor = profileButtons[4].GuiColor;
+			profileu5button.FlatAppearance.BorderColor = profileButtons[5].GuiColor;
+			activateProfile(profileButtons[1]);
 			optionsToolStripMenuItem.Visible = false;
 			iniPath = path;
 			tbHotKey.Enabled = true;
@@ -345,7 +345,7 @@ namespace DBeaver
 
 			// ********** Format the content
 			debugOutput("# # # # # # # # Format START # # # # # # # # #");
-			SQLFormatter sqlformatter = new SQLFormatter(profileWork[activeProfileId]);
+			SQLFormatter sqlformatter = new SQLFormatter(profiles[activeProfileId]);
 			sqlformatter.formatSQL(clipboardText);
 			formattedSQLstring = sqlformatter.getFormattedSQLinString();
 			lastClipboardText = formattedSQLstring;
@@ -501,7 +501,7 @@ namespace DBeaver
 
 		private void profileu1button_Click(object sender, EventArgs e)
 		{
-			activateProfile(profileButton[1]);
+			activateProfile(profileButtons[1]);
 		}
 		private void activateProfile(ProfileButton profileButton)
 		{
@@ -512,22 +512,22 @@ namespace DBeaver
 
 		private void profileu2button_Click(object sender, EventArgs e)
 		{
-			activateProfile(profileButton[2]);
+			activateProfile(profileButtons[2]);
 		}
 
 		private void profileu3button_Click(object sender, EventArgs e)
 		{
-			activateProfile(profileButton[3]);
+			activateProfile(profileButtons[3]);
 		}
 
 		private void profileu4button_Click(object sender, EventArgs e)
 		{
-			activateProfile(profileButton[4]);
+			activateProfile(profileButtons[4]);
 		}
 
 		private void profileu5button_Click(object sender, EventArgs e)
 		{
-			activateProfile(profileButton[5]);
+			activateProfile(profileButtons[5]);
 		}
 
 		private void label5_Click(object sender, EventArgs e)
